@@ -1,0 +1,6 @@
+namespace FenveRex.SQLiteDao
+{
+    public class MemberDao : BaseDao
+    {
+    }
+}
