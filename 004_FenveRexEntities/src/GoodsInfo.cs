@@ -234,7 +234,7 @@ namespace FenveRex.Entities
 
         /// <summary>
         /// From here on, the properties carry no FieldType tag. These are catname, vendorname,
-        /// brandname, qty2, qty, curprice, curqty, isdm and com_id.
+        /// brandname, qty2, qty, curprice, curqty, isdm, com_id, catgeoryname, stand, wqty and storeno.
         /// </summary>
         public string catname { get; set; }
         public string vendorname { get; set; }
@@ -252,5 +252,9 @@ namespace FenveRex.Entities
 
         public string isdm { get; set; }
         public int com_id { get; set; }
+        public string catgeoryname { get; set; }//GoodsInfo.2.cs
+        public string stand { get; set; }//执行标准
+        public decimal wqty { get; set; }
+        public string storeno { get; set; }
     }
 }

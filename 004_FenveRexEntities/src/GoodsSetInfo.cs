@@ -29,6 +29,8 @@ namespace FenveRex.Entities
 
         public bool isgoods_auth { get; set; }
 
+        public string dzmid { get; set; }//GoodsSetInfo.2.cs
+
         public string weight_unit { get; set; }
 
        /// <summary>

@@ -1,4 +1,3 @@
-using FenveRex.Entities.Sys;
 using System;
 using Newtonsoft.Json;
 namespace FenveRex.Entities

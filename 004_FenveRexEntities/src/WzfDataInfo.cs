@@ -3,7 +3,6 @@
  * numbers, status and message. querymode, isRefund, org_out_trade_no, retrycount, sxf_deviceno,
  * orgamt and the retaildata list carry no FieldType attribute and sit beside the mapped columns.
  */
-using FenveRex.Entities.Retail;
 using Hishop.Components.Validation.Validators;
 using System;
 using System.Collections.Generic;
