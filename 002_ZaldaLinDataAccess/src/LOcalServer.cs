@@ -6,7 +6,6 @@ using FenveRex.Entities.Members;
 using FenveRex.Entities;
 using System.Data;
 using Newtonsoft.Json;
-using FenveRex.SQLiteDao.Common;
 using System.Net;
 using System.IO;
 

@@ -28,7 +28,7 @@ namespace ZaldaLin.DataAccess
         //标准品平台地址
         public static string GoodsUrl = "http://standgoods.brandshop.example/api/hnhandler.ashx";
 
-        public static string ShopHost = "http://ora.posvendor.example:8777";
+        public static string ShopHost = AppSet("shophost", "http://ora.posvendor.example:8777");
         public static string DownHost = "http://down.posvendor.example";
         
         public static string PosUrl = ShopHost + "/api/PosHandler.ashx";//查询小票地址
@@ -50,12 +50,15 @@ namespace ZaldaLin.DataAccess
         public static string WXDataUrl = CardHost + "/wxapi/wxdatahandler.ashx";
 
         //微信接口平台
-        public static string WXHost = "http://ora.posvendor.example";
+        public static string WXHost = AppSet("wxhost", "http://ora.posvendor.example");
         public static string WXUrl = WXHost + "/wxapi/wxdatahandler.ashx";
         public static string WXUpLoadUrl = WXHost + "/api/UpLoadhandler.ashx";
 
         //系统升级地址
-        public static string UpdateUrl = "http://down.posvendor.example/syshandler.ashx";
+        public static string UpdateUrl = AppSet("updateurl", "http://down.posvendor.example/syshandler.ashx");
+
+        //固定地址可由appSettings中同名设置覆盖,无设置时用代码中的地址
+        protected static string AppSet(string key, string def) { string v = CurConfig.GetAppSettingValue(key); return string.IsNullOrEmpty(v) ? def : v; }
 
         #region 防止域名转IP，导致Host丢失
         protected static string iisHeader = "";
@@ -348,7 +351,7 @@ namespace ZaldaLin.DataAccess
             return SerializeObject.DeserializeO(bData);
         }
 
-        public static string SerializeO(object obj, bool isJsonFormat)
+        public static string SerializeO(object obj, bool isJsonFormat = false)
         {
             if (isJsonFormat)
                 return JsonConvert.SerializeObject(obj);
@@ -373,7 +376,7 @@ X509Chain chain, SslPolicyErrors error)
         /// <param name="url"></param>
         /// <param name="Params"></param>
         /// <returns></returns>
-        public static string GetResponse(string url, Dictionary<string, string> Params)
+        public static string GetResponse(string url, Dictionary<string, string> Params, string signkey = null)
         {
             foreach (string key in Params.Keys)
             {
@@ -387,7 +390,7 @@ X509Chain chain, SslPolicyErrors error)
 
             if (mShop != null)
             {
-                string sign = CreateSign(Params, mShop.shopkey,"utf-8");
+                string sign = CreateSign(Params, signkey ?? mShop.shopkey,"utf-8");
                 url = url + "&sign=" + sign;
             }
             Log.Debug("GetResponse url:", url);

@@ -1101,7 +1101,7 @@ namespace ZaldaLin.DataAccess
             Dictionary<string, string> paras = new Dictionary<string, string>();
             paras.Add("deltype", deltype);
             paras.Add("goodsno", goodsno);
-            string url = "https://server.example/api/syshandler.ashx";
+            string url = AppSet("serverhost", "https://server.example") + "/api/syshandler.ashx";
             if (GetData(paras, "DeleteData", url, out ja))
             {
                 return true;
@@ -1119,7 +1119,7 @@ namespace ZaldaLin.DataAccess
             Dictionary<string, string> paras = new Dictionary<string, string>();
             paras.Add("importno", importno);
             paras.Add("date", date);
-            string url = "https://server.example/api/syshandler.ashx";
+            string url = AppSet("serverhost", "https://server.example") + "/api/syshandler.ashx";
             if (GetData(paras, "UpdateImportDate", url, out ja))
             {
                 return true;

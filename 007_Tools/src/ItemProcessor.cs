@@ -18,7 +18,7 @@ public class ItemProcessor
 				try
 				{
 					int num = 0;
-					if (!Info.SaveGoods(true, item, (IList<RGoodsDetailInfo>)null, 0, ref num))
+					if (!Info.SaveGoods(true, item, (IList<RGoodsDetailInfo>)null, 0, out num))
 					{
 						// A false return from SaveGoods writes the item to goods.txt; an exception
 						// skips this line and is only logged.

@@ -172,7 +172,7 @@ namespace ZaldaLin.Tools
 				}
 				//增加
 				int i1 = 0;
-				if (Info.Save<CatInfo>("category", item, ref i1)) {
+				if (Info.Save<CatInfo>("category", item, out i1)) {
 					progressBar1.Value = i2;
 					i2 ++;
 				} else {
@@ -203,7 +203,7 @@ namespace ZaldaLin.Tools
 				item.mdate = DateTime.Now;
 				item.shopid = mShop.shopid;
 				int id = 0;
-				if (Info.Save<VendorInfo>("vendor", item, ref id)) {
+				if (Info.Save<VendorInfo>("vendor", item, out id)) {
 					i += 1;
 				} else {
 					errlist.Add(item);
@@ -326,7 +326,7 @@ namespace ZaldaLin.Tools
 							continue;
 						}
 						
-						if (Info.SaveGoods(true , item, null, 0, ref errno)) {
+						if (Info.SaveGoods(true , item, null, 0, out errno)) {
 							k ++;
 						} else {
 							File.AppendAllText(goodsfile, JsonConvert.SerializeObject(item)+"\r\n");
@@ -441,7 +441,7 @@ namespace ZaldaLin.Tools
 			try {
 				GoodsInfo model = (GoodsInfo)goodsdata;
 				var errno = 0;
-				if (Info.SaveGoods(true , model, null, 0, ref errno)) {
+				if (Info.SaveGoods(true , model, null, 0, out errno)) {
 					k ++;
 				} else {
 					File.AppendAllText(goodsfile, JsonConvert.SerializeObject(model)+"\r\n");
@@ -460,7 +460,7 @@ namespace ZaldaLin.Tools
 			GoodsInfo item = (GoodsInfo)o;
 			//保存商品基础资料
 			var errno = 0;
-			Info.SaveGoods(true , item, null, 0, ref errno);
+			Info.SaveGoods(true , item, null, 0, out errno);
 		}
 		void ImportMultiBar()
 		{
@@ -526,7 +526,7 @@ namespace ZaldaLin.Tools
 					m.subqty = item["unit_factor"].ToDecimal();
 					var errno = 0;
 					IList<RGoodsDetailInfo> detail = new List<RGoodsDetailInfo>();
-					if (Info.SaveGoods(true , m, detail, 0, ref errno)) {
+					if (Info.SaveGoods(true , m, detail, 0, out errno)) {
 						label_msg.Text = m.barcode +"-" +errno;
 					} else {
 						label_msg.Text = ServerHttp.ErrMsg;
@@ -593,7 +593,7 @@ namespace ZaldaLin.Tools
 				if (MessageBox.Show("是否插入默认课组？","提示",MessageBoxButtons.YesNo) == DialogResult.Yes) {
 					DeptInfo info = new DeptInfo(){deptno = "1", name ="超市", mdate = DateTime.Now,shopid = mShop.shopid};
 					int result = 0;
-					Info.Save<DeptInfo>("dept", info, ref result);
+					Info.Save<DeptInfo>("dept", info, out result);
 					if (result >0) {
 						MessageBox.Show("默认课组增加成功！");
 					} else {
@@ -624,7 +624,7 @@ namespace ZaldaLin.Tools
 			progressBar1.Maximum = count;
 			foreach (GoodsInfo item in list) {
 				int errno = 0;
-				if(!Info.SaveGoods(true,item,null,1,ref errno)){
+				if(!Info.SaveGoods(true,item,null,1,out errno)){
 					list2.Add(item);
 				}
 				i ++;
@@ -655,7 +655,7 @@ namespace ZaldaLin.Tools
 				int errno = 0;
 				i ++;
 				if (!Info.Exists("goods",model.goodsno)) {
-					if(!Info.SaveGoods(true,model,null,1,ref errno)){
+					if(!Info.SaveGoods(true,model,null,1,out errno)){
 						list2.Add(model);
 					}
 					
@@ -706,7 +706,7 @@ namespace ZaldaLin.Tools
 						goodsInfo.remark = item["remark"].ToNullString();
 					}
 					int errno = 0;
-					Info.SaveGoods(false, goodsInfo, null, 0, ref errno);
+					Info.SaveGoods(false, goodsInfo, null, 0, out errno);
 				} catch (Exception) {
 					list.Add(item["goodsno"].ToNullString());
 				}
