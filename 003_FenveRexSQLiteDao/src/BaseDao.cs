@@ -941,7 +941,7 @@ namespace FenveRex.SQLiteDao
                         sql = "";
                     }
                     else
-                        sql += item;
+                        sql += item + " ";
                 }
             }
 
