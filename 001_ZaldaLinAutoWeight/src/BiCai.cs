@@ -1,4 +1,5 @@
 using System.Data;
+using FenveRex.Core;
 
 namespace ZaldaLin.AutoWeight
 {
@@ -7,6 +8,18 @@ namespace ZaldaLin.AutoWeight
     /// </summary>
     public class BiCai : IWeight
     {
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == "碧彩")
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
         public void ExportWeight(DataRow drweight, DataTable dtgoods)
         {
         }

@@ -11,6 +11,23 @@ namespace ZaldaLin.AutoWeight
     public class DaHua : IWeight
     {
         /// <summary>
+        /// 大华(旧)或大华(新)，两者导入文件格式不同
+        /// </summary>
+        public string wtype;
+
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == wtype)
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
+        /// <summary>
         /// Writes the address and PLU path files, runs dhbzdnplu.exe from the startup folder and
         /// waits for it. Only a failed ping writes the result column.
         /// </summary>

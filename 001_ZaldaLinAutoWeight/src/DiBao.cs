@@ -152,6 +152,23 @@ namespace ZaldaLin.AutoWeight
         
 
 
+        /// <summary>
+        /// 迪宝L或迪宝5
+        /// </summary>
+        public string wtype;
+
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == wtype)
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
         public void ExportWeight(DataRow drweight, DataTable dtgoods)
         {
             try

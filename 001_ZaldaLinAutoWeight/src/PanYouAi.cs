@@ -14,6 +14,18 @@ namespace ZaldaLin.AutoWeight
     /// </summary>
     public class PanYouAi : IWeight
     {
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == "胖柚AI")
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
         public void ExportWeight(DataRow drweight, DataTable dtgoods)
         {
             try
@@ -54,11 +66,11 @@ namespace ZaldaLin.AutoWeight
                     {
                         string[] ss = s.Split(',');
                         // Only lines with at least 11 fields are checked, which skips blank lines.
-                        // Field 0 is the PLU, and field 9 is compared with retailprice.
+                        // Field 0 is the PLU, and field 8 (price, as sent) is compared with retailprice.
                         if (ss.Length > 10)
                         {
                             string plu = ss[0];
-                            decimal retailprice = ObjectExtends.ToDecimal(ss[9]);
+                            decimal retailprice = ObjectExtends.ToDecimal(ss[8]);
                             // The PLU is padded to five digits to match the plu column, so 42
                             // looks up 00042. Quotes are doubled for the Select filter.
                             DataRow[] dr = dtgoods.Select("plu='" + plu.PadLeft(5, '0').Replace("'", "''") + "'");

@@ -130,6 +130,18 @@ namespace ZaldaLin.AutoWeight
 
         /********** 下传数据	***********/
 
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == "容大")
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
         public void ExportWeight(DataRow drweight, DataTable dtgoods)
         {
             try { 

@@ -80,9 +80,11 @@ namespace ZaldaLin.AutoWeight
         private static void GetGoods()
         {
             dtgoods = LocalServer.GetWeightGoodsList(strWhere).Tables[0];
+            dtgoods.Columns.Add("oretailprice");   //原价，胖柚AI 的 price4
             decimal dmprice;
             foreach (DataRow dr in dtgoods.Rows)
             {
+                dr["oretailprice"] = dr["retailprice"];
                 dmprice=dr["dmprice"].ToDecimal() ;
                 // A positive dmprice replaces retailprice for every brand's file.
                 if (dmprice > 0)
@@ -264,14 +266,14 @@ namespace ZaldaLin.AutoWeight
                     break;
                 case "大华(旧)":
                 case "大华(新)":
-                    iWeight = new DaHua();
+                    iWeight = new DaHua() { wtype = wtype };
                     break;
                 case "数衡":
                     iWeight = new ShuHeng();
                     break;
                 case "迪宝L":
                 case "迪宝5":
-                    iWeight = new DiBao();
+                    iWeight = new DiBao() { wtype = wtype };
                     break;
                 case "容大":
                     iWeight = new RongDa();

@@ -19,6 +19,18 @@ namespace ZaldaLin.AutoWeight
         private static extern int Transfer_Ethernet(string sztrfout);
 
 
+        /// <summary>
+        /// 逐台下传本品牌选中的秤
+        /// </summary>
+        public void ExportWeight(DataTable dtweight, DataTable dtgoods)
+        {
+            foreach (DataRow dr in dtweight.Rows)
+            {
+                if (ObjectExtends.ToInt(dr["isselected"]) != 0 && ObjectExtends.ToNullString(dr["wtype"]) == "托利多[BCOM]")
+                    ExportWeight(dr, dtgoods);
+            }
+        }
+
         public void ExportWeight(DataRow drweight, DataTable dtgoods)
         {
             try

@@ -1,0 +1,146 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using FenveRex.Core;
+using FenveRex.Entities;
+using Xunit;
+using ZaldaLin.AutoWeight;
+using ZaldaLin.DataAccess;
+
+namespace ZaldaLin.Tests
+{
+    /// <summary>
+    /// The store server's GetWeightGoodsList reply (two goods, vendors 7 and 8) and the 胖柚AI
+    /// scale stand-in on 127.0.0.1:2405, for the whole class.
+    /// </summary>
+    public class AutoWeightStore : IDisposable
+    {
+        readonly HttpListener http = new HttpListener();
+        readonly Process panyou;
+
+        public AutoWeightStore()
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in "isselected,plu,name,barcode,retailprice,saleunit,validdays,isweight,vendorid,dmprice".Split(','))
+                dt.Columns.Add(c);
+            dt.Rows.Add("1", "00001", "苹果", "", "12.50", "kg", "3", "1", "7", "");
+            dt.Rows.Add("1", "00002", "香蕉", "", "6.80", "个", "5", "2", "8", "");
+            DataSet ds = new DataSet();
+            ds.Tables.Add(dt);
+            byte[] reply = Encoding.UTF8.GetBytes("{\"status\":1,\"Data\":\"" + ServerHttp.SerializeO(ds) + "\"}");
+            http.Prefixes.Add("http://127.0.0.1:18790/");
+            http.Start();
+            new Thread(() =>
+            {
+                while (http.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerContext ctx = http.GetContext();
+                        ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                        ctx.Response.Close();
+                    }
+                    catch { }
+                }
+            }) { IsBackground = true }.Start();
+            panyou = Process.Start(Path.Combine(CurConfig.StartupPath, "panyouscale"));
+            Thread.Sleep(300);
+        }
+
+        public void Dispose()
+        {
+            http.Close();
+            panyou.Kill();
+        }
+    }
+
+    public class AutoWeightTests : IClassFixture<AutoWeightStore>
+    {
+        static string Scales => Path.Combine(CurConfig.StartupPath, "scales");
+
+        static string Send(params string[] scales)
+        {
+            // the drivers' paths are Windows paths: without the mapping 数衡 waits for its result file forever
+            Assert.Equal("all", Environment.GetEnvironmentVariable("MONO_IOMAP"));
+            if (Directory.Exists(Scales)) Directory.Delete(Scales, true);
+            DataTable dt = new DataTable();
+            foreach (var p in typeof(WeightDataInfo).GetProperties()) dt.Columns.Add(p.Name);
+            dt.Columns.Add("result");
+            foreach (string s in scales)   // wtype|vendors
+            {
+                string[] ss = (s + "|").Split('|');
+                DataRow r = dt.Rows.Add();
+                r["wno"] = dt.Rows.Count;
+                r["name"] = "秤" + r["wno"];
+                r["ip"] = "127.0.0.1";
+                r["isselected"] = "1";
+                r["wtype"] = ss[0];
+                r["vendors"] = ss[1];
+            }
+            GlobalVar.dtWeight = dt;
+            GlobalVar.mGoodsSet = new GoodsSetInfo();
+            GlobalVar.txb_msg = new TextBox { Multiline = true };
+            LocalServer.serverip = "127.0.0.1";
+            LocalServer.port = "18790";
+            ToWeight.Execute();
+            return GlobalVar.txb_msg.Text;
+        }
+
+        static string Kept(string name) => File.ReadAllText(Path.Combine(Scales, name + ".txt"));
+
+        [Theory]
+        [InlineData("托利多", "下传成功", "tuoliduo-127.0.0.1-1")]
+        [InlineData("托利多[BCOM]", "下传成功", "tuoliduo-127.0.0.1-1")]
+        [InlineData("顶尖", "下传成功", "dingjian-127.0.0.1")]
+        [InlineData("碧彩", "", null)]
+        [InlineData("寺岗", "", null)]
+        [InlineData("大华(旧)", "", "dahua-127.0.0.1")]
+        [InlineData("大华(新)", "", "dahua-127.0.0.1")]
+        [InlineData("数衡", "下传成功", "shuheng-127.0.0.1")]
+        [InlineData("迪宝L", "", "dibao-127.0.0.1-1")]
+        [InlineData("迪宝5", "", "dibao-127.0.0.1-1")]
+        [InlineData("容大", "下传成功", "rongda-127.0.0.1")]
+        [InlineData("壹加壹", "下传成功", "yijiayi-127.0.0.1")]
+        [InlineData("胖柚AI", "下传成功！", null)]
+        public void EachBrandSendsTheGoodsAndShowsTheScaleResult(string wtype, string result, string kept)
+        {
+            Assert.Contains("127.0.0.1结果:" + result + "\r\n", Send(wtype));
+            if (kept != null)
+            {
+                Assert.Contains("苹果", Kept(kept));
+                Assert.Contains("香蕉", Kept(kept));
+            }
+        }
+
+        [Fact]
+        public void ScaleGetsOnlyItsVendorsGoods()
+        {
+            Send("托利多|7,");
+            Assert.Contains("苹果", Kept("tuoliduo-127.0.0.1-1"));
+            Assert.DoesNotContain("香蕉", Kept("tuoliduo-127.0.0.1-1"));
+        }
+
+        [Fact]
+        public void IsVendorsExportsTheBrandAgainForEachScale()
+        {
+            try
+            {
+                // once per brand: the file of the first scale's vendors goes to both scales
+                Send("托利多|7,", "托利多|8,");
+                Assert.DoesNotContain("香蕉", Kept("tuoliduo-127.0.0.1-2"));
+                ToWeight.isvendors = true;
+                Send("托利多|7,", "托利多|8,");
+                Assert.Contains("香蕉", Kept("tuoliduo-127.0.0.1-2"));
+            }
+            finally
+            {
+                ToWeight.isvendors = false;
+            }
+        }
+    }
+}
