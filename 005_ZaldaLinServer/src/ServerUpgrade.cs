@@ -120,7 +120,7 @@ namespace ZaldaLin.Server
                 dt.Rows.Add(drl);
 
             }
-            dtLocal.WriteXml(CurConfig.StartupPath + "\\updatelist.xml", XmlWriteMode.WriteSchema);
+            dtLocal.WriteXml(CurConfig.StartupPath + "\\UpdateList.xml", XmlWriteMode.WriteSchema);
             return dt;
         }
 
