@@ -12,7 +12,7 @@ CREATE TABLE IF NOT EXISTS hnerp_brand(brandid INTEGER, shopid INTEGER, brandno 
 CREATE TABLE IF NOT EXISTS hnerp_category(catid INTEGER, shopid INTEGER, catno TEXT, name TEXT, levels INTEGER, upid INTEGER, mdate DATETIME);
 CREATE TABLE IF NOT EXISTS hnerp_cust(com_id INTEGER, codeid INTEGER, topregionid INTEGER, regionid INTEGER, shopid INTEGER, custid INTEGER, custno TEXT, name TEXT, userdefno TEXT, address TEXT, linkman TEXT, tel TEXT, fax TEXT, mobile TEXT, email TEXT, web TEXT, bank TEXT, acctno TEXT, taxno TEXT, bamt DECIMAL, zip TEXT, empid INTEGER, defaultprice TEXT, profitratio DECIMAL, checkway TEXT, days INTEGER, status TEXT, maxamt DECIMAL, remark TEXT, mdate DATETIME);
 CREATE TABLE IF NOT EXISTS hnerp_custprice(shopid INTEGER, custid INTEGER, gid INTEGER, lastprice DECIMAL, price DECIMAL, hprice DECIMAL, lprice DECIMAL, lastdate DATETIME, remark TEXT);
-CREATE TABLE IF NOT EXISTS hnerp_deletedata(id INTEGER, shopid INTEGER, opid INTEGER, keyid INTEGER, tname TEXT, remark TEXT, keyname TEXT, deldate DATETIME);
+CREATE TABLE IF NOT EXISTS hnerp_deletedata(id INTEGER, shopid INTEGER, opid INTEGER, keyid INTEGER, tname TEXT, remark TEXT, keyname TEXT, deldate DATETIME, deltime TEXT);
 CREATE TABLE IF NOT EXISTS hnerp_dept(com_id INTEGER, deptid INTEGER, shopid INTEGER, deptno TEXT, name TEXT, remark TEXT, mdate DATETIME);
 CREATE TABLE IF NOT EXISTS hnerp_DownTables(tname TEXT, isneedshop INTEGER, isneedstore INTEGER, maxtime INTEGER, disp TEXT, commtname TEXT);
 CREATE TABLE IF NOT EXISTS hnerp_exps(com_id INTEGER, expid INTEGER, shopid INTEGER, expno TEXT, name TEXT, remark TEXT, mdate DATETIME);

@@ -3230,7 +3230,7 @@ namespace ZaldaLin.Server
         {
             var jget = JObject.Parse(json);
             string retailno = jget["vouchcode"].ToNullString();
-            IList<ConSetInfo> con = WhereStr.GetSingleCon("retailno=", "=", retailno, "string");
+            IList<ConSetInfo> con = WhereStr.GetSingleCon("retailno", "=", retailno, "string");
             con.Add(WhereStr.GetSingleCon("storeid", "=", GlobalVar.mStore.storeid.ToString(), "int")[0]);
             var dt = RetailAccess.GetRpayData(con);
             if (dt.IsNullOrEmpty())
@@ -3327,7 +3327,7 @@ namespace ZaldaLin.Server
 
         private static bool IsInFolder(string folder, string file)
         {
-            string basePath = Path.GetFullPath(folder).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(folder.TrimEnd('\\') + "\\");
             return Path.GetFullPath(file).StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -83,6 +83,7 @@ namespace HqServer
         {
             string col = Str(c, "dbname"), op = Str(c, "conop").Trim().ToLowerInvariant(), val = Str(c, "colvalue"), type = Str(c, "datatype");
             if (col == "" || col == "params" || val == "") return true;
+            col = Regex.Replace(col, @"^\w+\.(?=\w+$)", "");   // a.retailno: the table alias of the SQL it stands for
             Match f = Regex.Match(col, @"^to_char\((\w+),'(\w+)'\)$", RegexOptions.IgnoreCase);   // Oracle's to_char(date,'yyyymmdd')
             string left = f.Success ? (DateTime.TryParse(Str(r, f.Groups[1].Value), out DateTime fd) ? fd.ToString(f.Groups[2].Value.Replace("mm", "MM")) : "")
                 : Get(r, col) == null && Regex.IsMatch(col, @"^\d+$") ? col : Str(r, col);
