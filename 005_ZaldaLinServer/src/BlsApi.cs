@@ -3255,7 +3255,7 @@ namespace ZaldaLin.Server
             foreach (var name in ss)
             {
                 string[] linkes = File.ReadAllLines(name);
-                string poscode = name.Substring(name.LastIndexOf("\\") + 1);
+                string poscode = Path.GetFileName(name);
                 poscode = poscode.Substring(0, poscode.IndexOf("_"));
                 IList<ConSetInfo> ccc = WhereStr.GetSingleCon("posno", "=", poscode, "string");
                 ccc.Add(WhereStr.GetSingleCon("to_char(inputdate,'yyyymmdd')", "=", date, "string")[0]);

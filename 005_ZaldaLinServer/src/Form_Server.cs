@@ -91,7 +91,7 @@ namespace ZaldaLin.Server
                 RegistryKey key =
                     keylocalm.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 //1创建/打开注册表信息
-                key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+                key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                   
                 if (autostart)
                 {
@@ -205,7 +205,7 @@ namespace ZaldaLin.Server
 
 
 				notifyIcon1.BalloonTipText = notifyIcon1.BalloonTipTitle = notifyIcon1.Text = "星禾POS服务-" + GlobalVar.mStore.name + "[" + GlobalVar.mStore.storeno + "]";
-				btn_start.PerformClick();
+				Btn_startClick(btn_start, EventArgs.Empty);
 
 				//定时器7200秒
 				timer1.Interval = 7200 * 1000;
@@ -594,9 +594,9 @@ namespace ZaldaLin.Server
                 if (hosts.Count > 1)
                 {
                     t_msg.Text += "正在重新启动HTTP服务...\r\n";
-                    this.btn_stop.PerformClick();
+                    Btn_stopClick(btn_stop, EventArgs.Empty);
                     Thread.Sleep(500);
-                    this.btn_start.PerformClick();
+                    Btn_startClick(btn_start, EventArgs.Empty);
                     isNeedRestart = false;
                 }
             }
