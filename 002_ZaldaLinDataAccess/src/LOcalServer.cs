@@ -86,7 +86,7 @@ namespace ZaldaLin.DataAccess
         {
             JObject jo = new JObject();
             Dictionary<string, string> paras = new Dictionary<string, string>();            
-            bool isok = LocalServer.Get(paras, "GetPosOnline", out jo);
+            bool isok = LocalServer.Get(paras, "GetPosOnLine", out jo);
             if (isok)
             {
                 string json = jo["data"].ToNullString();
@@ -1042,7 +1042,7 @@ namespace ZaldaLin.DataAccess
         {
             JObject jo = new JObject();
             Dictionary<string, string> paras = new Dictionary<string, string>();
-            bool isok = LocalServer.Get(paras, "GetExportSet", out jo);
+            bool isok = LocalServer.Get(paras, "GetGoodsExportSet", out jo);
             if (jo["status"].ToInt() == 1)
             {
                 return JsonConvert.DeserializeObject<List<FenveRex.Entities.ExportSet>>(jo["Data"].ToNullString());
@@ -1323,7 +1323,7 @@ namespace ZaldaLin.DataAccess
             JObject jo = LocalServer.Post(new Dictionary<string, object>()
             {
                 {"gids",gids}
-            }, "BatchDelete");
+            }, "BatchdDelGoods");
             if (jo["status"].ToInt() == 1)
             {
                 return true;
@@ -1668,7 +1668,7 @@ namespace ZaldaLin.DataAccess
             JObject jo = new JObject();
             Dictionary<string, string> paras = new Dictionary<string, string>();
             paras.Add("conname", conname);
-            bool isok = LocalServer.Get(paras, "GetConList", out jo);
+            bool isok = LocalServer.Get(paras, "GetConSet", out jo);
             if (isok)
             {
                 IList<ConSetInfo> list = JsonConvert.DeserializeObject<List<ConSetInfo>>(jo["Data"].ToNullString());

@@ -417,7 +417,7 @@ namespace ZaldaLin.Server
 
         private static string SaveSelfPosSet(JObject jo)
         {
-            string posset = jo["posset"].ToNullString();
+            string posset = jo["selfposset"].ToNullString();
             string possetFile = CurConfig.StartupPath + "\\set\\selfposset.txt";
             File.WriteAllText(possetFile, posset);
             return "{\"status\":\"1\",\"msg\":\"保存成功！\"}";

@@ -67,6 +67,7 @@ namespace ZaldaLin.Server
                             ReqeuestDown();
                             Thread.Sleep(1000);
                             TimeSpan ts = DateTime.Now - dt;
+                            UpRetail(ts.TotalMinutes >= 5);
                             if (ts.TotalMinutes >= 5)
                             {
                                 isDowning = true;
@@ -87,6 +88,36 @@ namespace ZaldaLin.Server
                     Log.Error("downdata", ex.Message + ex.StackTrace);
                 }
             });
+        }
+
+        /// <summary>
+        /// 上传POS提交的零售单(topost\中的文件，由GlobalVar.retailFile排队)到总部，成功后删除文件；
+        /// reload(启动及每5分钟)时先把topost\中还未上传的文件重新排队
+        /// </summary>
+        public static void UpRetail(bool reload)
+        {
+            try
+            {
+                if (reload)
+                {
+                    foreach (string f in Directory.GetFiles(CurConfig.StartupPath + "\\topost", "*.txt"))
+                    {
+                        if (!GlobalVar.retailFile.Contains(f)) GlobalVar.retailFile.Enqueue(f);
+                    }
+                }
+                string file;
+                while (GlobalVar.retailFile.TryDequeue(out file))
+                {
+                    if (File.Exists(file) && RetailAccess.SaveRetail(JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(file))))
+                    {
+                        File.Delete(file);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("UpRetail", ex.Message + ex.StackTrace);
+            }
         }
 
         private static void UpgradeDownTables()

@@ -12,7 +12,6 @@ using System.Net;
 using FenveRex.Entities;
 using FenveRex.Entities.Members;
 using FenveRex.Entities.NAV;
-using FenveRex.Entities.Interfaces;
 using ZaldaLin.DataAccess;
 
 namespace ZaldaLin.Server
@@ -157,6 +156,22 @@ namespace ZaldaLin.Server
             return ret.ToString();
 
 
+        }
+
+        public static string GetShop(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            ret["Data"] = JsonConvert.SerializeObject(GlobalVar.mShop);
+            return ret.ToString();
+        }
+
+        public static string GetStore(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            ret["Data"] = JsonConvert.SerializeObject(GlobalVar.mStore);
+            return ret.ToString();
         }
 
      

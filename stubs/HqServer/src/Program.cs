@@ -161,6 +161,8 @@ namespace HqServer
         {
             string tname = S(p, "tname").ToLowerInvariant();
             long maxtime = p.Value<long?>("maxtime") ?? 0;
+            // A store replaces its promotions (AdjustDao/AdjustDetailDao) as a whole on each download: those are sent in full.
+            if (tname == "hnerp_adjust" || tname == "hnerp_adjustdetail") maxtime = 0;
             JObject dt = db.Rows("hnerp_downtables").FirstOrDefault(r => Store.Str(r, "tname").ToLowerInvariant() == tname);
             bool byStore = dt != null && Store.Str(dt, "isneedstore") == "1";
             return db.Rows(tname).Where(r => Store.Ts(r) > maxtime && (!byStore || Store.Get(r, "storeid") == null || Store.Str(r, "storeid") == S(p, "storeid") || Store.Str(r, "storeid") == "0"))
@@ -295,6 +297,8 @@ namespace HqServer
             var g = (JObject)p["goods"];
             if (p.Value<bool>("isnew")) Store.Set(g, "gid", 0);
             else if (db.Find("goods", "gid", Store.Str(g, "gid")) == null) return Fail("商品不存在");
+            // Without goods authorisation per store, an item sent without isxs is on sale in every store.
+            if (Store.Str(g, "isxs") == "") Store.Set(g, "isxs", "1");
             JObject r = SaveModel("goods", g);
             if (p["rdetail"] is JArray det && det.Count > 0) SubGoods(r.Value<int>("id"), det.Cast<JObject>().ToList());
             return r;
