@@ -261,7 +261,7 @@ namespace ZaldaLin.Server
             string[] fileslist = Directory.GetFiles(CurConfig.StartupPath + "\\pic");
             for (int i = 0; i < fileslist.Length; i++)
             {
-                fileslist[i] = fileslist[i].Substring(fileslist[i].LastIndexOf('\\') + 1);
+                fileslist[i] = Path.GetFileName(fileslist[i]);
             }
             ret["Data"] = JsonConvert.SerializeObject(fileslist);
             return ret.ToString();
@@ -302,7 +302,7 @@ namespace ZaldaLin.Server
                         {
                             for (int i = 0; i < fileslist.Length; i++)
                             {
-                                fileslist[i] = fileslist[i].Substring(fileslist[i].LastIndexOf("\\") + 1);
+                                fileslist[i] = Path.GetFileName(fileslist[i]);
                             }
                             ret["Data"] = JsonConvert.SerializeObject(fileslist);
                         }
@@ -390,7 +390,7 @@ namespace ZaldaLin.Server
                     {
                         for (int i = 0; i < fileslist.Length; i++)
                         {
-                            fileslist[i] = fileslist[i].Substring(fileslist[i].LastIndexOf("\\") + 1);
+                            fileslist[i] = Path.GetFileName(fileslist[i]);
                         }
                         ret["status"] = "1";
                         ret["msg"] = "";
