@@ -84,6 +84,11 @@ namespace ZaldaLin.Server
             this.btn_exit.Enabled = true;
         }
 
+        private void btn_exit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         private void btn_open_Click(object sender, EventArgs e)
         {
             OpenFileDialog m = new OpenFileDialog();
@@ -213,6 +218,7 @@ namespace ZaldaLin.Server
             this.btn_exit.TabIndex = 4;
             this.btn_exit.Text = "退出";
             this.btn_exit.UseVisualStyleBackColor = true;
+            this.btn_exit.Click += new EventHandler(this.btn_exit_Click);
             // 
             // t_file
             // 

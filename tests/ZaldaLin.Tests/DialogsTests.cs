@@ -121,9 +121,25 @@ namespace ZaldaLin.Tests
         }
 
         [Fact]
-        public void PosDataCheckUploadsTheSaleHqDoesNotHave()
+        public void AppPosSetSaveIsWhatOfDownParmSendsAndHqKeeps()
         {
             InitStore(hq.Url());
+            GlobalVar.mRetailSet = new RetailSetInfo();
+            GlobalVar.mGoodsSet = new GoodsSetInfo();
+            var f = new Form_AppPosSet();
+            Ctl<TextBox>(f, "txb_title").Text = "自助收银";
+            Ctl<ComboBox>(f, "comboBox_round").SelectedIndex = 3;
+            Ctl<CheckBox>(f, "checkBox_isweight").Checked = true;
+            Run(f, "btn_ok_Click");
+
+            var parm = JArray.Parse(BlsApi.Process("/blsapi/api/basicdata/of_down_parm", "{}")).ToDictionary(p => (string)p["varcode"], p => (string)p["ivalue"]);
+            Assert.Equal(new[] { "自助收银", "0.1", "1/5" }, new[] { parm["pos_prt_maintitle"], parm["pos_point_deal_way"], parm["ele_plu_format"] });
+            Assert.Equal("自助收银", JObject.Parse(Sys.GetSet("selfposset-1"))["title"]);
+        }
+
+        // A PyPos sale of a goods item the store has, paid in cash at POS 0009, under a new sale number.
+        static pyRetailData PySale()
+        {
             var dao = new BaseDao();
             if (dao.GetModelList<RetailPayModeInfo>("paymode='01'", "").Count == 0)
                 dao.Add(new RetailPayModeInfo { shopid = 1, payid = 1, paymode = "01", payname = "现金", mratio = 1 });
@@ -131,12 +147,59 @@ namespace ZaldaLin.Tests
                 dao.Add(new GoodsInfo { gid = 1, shopid = 1, goodsno = "01010001", name = "矿泉水550ml", isxs = "1", deptno = "1", deptid = 1 });
 
             string idnum = "0009" + DateTime.Now.ToString("HHmmssfff");
-            var sale = new pyRetailData
+            return new pyRetailData
             {
                 listp = new List<pyPayInfo> { new pyPayInfo { idnum = idnum, payway = "RMB", sellway = "A", payamt = 2, saleamt = 2, operdate = DateTime.Now, poscode = "0009", opercode = "" } },
                 listr = new List<pyRetailInfo> { new pyRetailInfo { idnum = idnum, itemcode = "01010001", yprice = 2, rprice = 2, rqty = 1, rmoney = 2, sellway = "A", operdate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), poscode = "0009" } },
                 filename = idnum + ".txt"
             };
+        }
+
+        [Fact]
+        public void PyDataCheckUploadsTheSaleOfTheFileHqDoesNotHave()
+        {
+            InitStore(hq.Url());
+            var sale = PySale();
+            string idnum = sale.listp[0].idnum, file = Path.Combine(Path.GetTempPath(), "dlgtest_pysales.txt");
+            File.WriteAllText(file, JsonConvert.SerializeObject(sale) + "\r\n");
+            Assert.Equal(0, RetailAccess.RetailNoCheck(idnum, 1));
+
+            var f = new Form_PyDataCheck();
+            Ctl<TextBox>(f, "t_file").Text = file;
+            Run(f, "btn_check_Click");
+
+            Assert.Equal(1, RetailAccess.RetailNoCheck(idnum, 1));
+            Assert.Equal(idnum, Ctl<TextBox>(f, "t_loss").Text.Trim());
+        }
+
+        [Fact]
+        public void PyDataCheckResendIsPushedToTheMarket()
+        {
+            InitStore(hq.Url());
+            ConfigHelper.UpdateConfig("markethost", hq.Url());
+            GlobalVar.mBelneDorInfo = new BelneDorInfo { UUID = "uuid-9", BoothNumber = "B09", LocalStoreID = "S01" };
+            Directory.CreateDirectory(Path.Combine(Dir, "belnedor"));
+            var sale = PySale();
+            string idnum = sale.listp[0].idnum, file = Path.Combine(Path.GetTempPath(), "dlgtest_pysales.txt");
+            File.WriteAllText(file, JsonConvert.SerializeObject(sale) + "\r\n");
+            var f = new Form_PyDataCheck();
+            Ctl<TextBox>(f, "t_file").Text = file;
+            Run(f, "btn_ps_Click");
+            string pushed = Path.Combine(Dir, "belnedor", idnum + ".txt");
+            Assert.True(File.Exists(pushed));
+
+            BlsTasks.SaveToBelneDor();
+            for (int i = 0; i < 100 && File.Exists(pushed); i++) Thread.Sleep(100);
+            var order = JArray.Parse(File.ReadAllText(Path.Combine(hq.Data, "mcorder.json"))).Single(o => (string)o["FlowNo"] == idnum);
+            Assert.Equal(new[] { "uuid-9", "B09", "2.00", "01010001" }, new[] { (string)order["UUID"], (string)order["BoothNumber"], (string)order["TotalSum"], (string)order["items"][0]["CommodityNo"] });
+        }
+
+        [Fact]
+        public void PosDataCheckUploadsTheSaleHqDoesNotHave()
+        {
+            InitStore(hq.Url());
+            var sale = PySale();
+            string idnum = sale.listp[0].idnum;
             Directory.CreateDirectory(Path.Combine(Dir, "pydate"));
             File.AppendAllText(Path.Combine(Dir, "pydate", "0009_" + DateTime.Now.ToString("yyyyMMdd") + ".txt"), JsonConvert.SerializeObject(sale) + "\r\n");
             Assert.Equal(0, RetailAccess.RetailNoCheck(idnum, 1));
@@ -154,6 +217,7 @@ namespace ZaldaLin.Tests
         {
             Process p;
             string url, data;
+            public string Data => data;
 
             public string Url()
             {

@@ -86,6 +86,7 @@ namespace HqServer
         static JObject Answer(HttpListenerRequest req)
         {
             if (req.Url.AbsolutePath.StartsWith("/oauth/") || req.Url.AbsolutePath.StartsWith("/goodlife/")) return Douyin.Answer(req, db.Dir);
+            if (req.Url.AbsolutePath == "/interface/mc/mcOrder") return Market.Answer(req, db.Dir);
             if (!paths.Contains(req.Url.AbsolutePath.ToLowerInvariant())) return Fail("no such path " + req.Url.AbsolutePath);
             JObject p = new JObject();
             string body = new StreamReader(req.InputStream, Encoding.UTF8).ReadToEnd();
