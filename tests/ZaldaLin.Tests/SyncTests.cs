@@ -130,6 +130,8 @@ namespace ZaldaLin.Tests
                 server = new HttpServer(new List<string> { "127.0.0.1" }, LocalServer.port, Dir, "pic");
                 server.Start();
 
+                // A started server has an empty notice queue: not the backlog an earlier Store (another class's HQ) left.
+                DownData.downQueue.Clear();
                 DownData.TokenInit();
                 DownData.DownLoading();
                 Assert.True(WaitFor(() => File.Exists(Path.Combine(Dir, "data", "pos.db"))));
