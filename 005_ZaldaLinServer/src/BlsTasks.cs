@@ -600,8 +600,7 @@ namespace ZaldaLin.Server
                             ja.Add(p1);
                         }
                         root["items"] = ja;
-                        string host = CurConfig.GetAppSettingValue("markethost");
-                        string url = (host == "" ? "http://market.example" : host.TrimEnd('/')) + "/interface/mc/mcOrder";
+                        string url = ServerHttp.AppSet("markethost", "http://market.example") + "/interface/mc/mcOrder";
                         // The interface receives a one-element JSON array wrapping the order
                         // object.
                         var data = "[" + JsonConvert.SerializeObject(root) + "]";
