@@ -11,18 +11,13 @@ namespace HqServer
 {
     public static class Market
     {
-        static readonly object sync = new object();
-
         public static JObject Answer(HttpListenerRequest req, string dir)
         {
             JArray orders = JArray.Parse(new StreamReader(req.InputStream, Encoding.UTF8).ReadToEnd());
             string f = Path.Combine(dir, "mcorder.json");
-            lock (sync)
-            {
-                JArray all = File.Exists(f) ? JArray.Parse(File.ReadAllText(f)) : new JArray();
-                foreach (JToken o in orders) all.Add(o);
-                File.WriteAllText(f, all.ToString(Formatting.Indented));
-            }
+            JArray all = File.Exists(f) ? JArray.Parse(File.ReadAllText(f)) : new JArray();
+            foreach (JToken o in orders) all.Add(o);
+            File.WriteAllText(f, all.ToString(Formatting.Indented));
             return new JObject { ["code"] = 0, ["msg"] = "success", ["count"] = orders.Count };
         }
     }

@@ -74,7 +74,7 @@ namespace HqServer
         static void Handle(HttpListenerContext ctx)
         {
             JObject ret;
-            try { ret = Answer(ctx.Request); }
+            try { lock (sync) ret = Answer(ctx.Request); }   // one request at a time: the data files are read and written whole
             catch (Exception ex) { ret = Fail(ex.Message); Console.WriteLine(ex); }
             byte[] b = Encoding.UTF8.GetBytes(ret.ToString(Formatting.None));
             ctx.Response.ContentType = "application/json; charset=utf-8";
@@ -107,12 +107,9 @@ namespace HqServer
             string action = S(p, "action");
             Console.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + req.HttpMethod + " " + req.Url.AbsolutePath + " " + action);
             if (!actions.TryGetValue(action, out var f)) return Fail("不支持的操作:" + action);
-            lock (sync)
-            {
-                JObject r = f(p);
-                if (r["status"] == null) r["status"] = 1;
-                return r;
-            }
+            JObject r = f(p);
+            if (r["status"] == null) r["status"] = 1;
+            return r;
         }
 
         #region info
@@ -227,13 +224,15 @@ namespace HqServer
             rows.RemoveAll(gone.Contains);
             db.Write(table, rows);
             var dels = db.Rows("hnerp_deletedata");
+            var added = new List<JObject>();
             foreach (var r in gone)
             {
                 var d = new JObject { ["id"] = db.NextKey(dels, "id"), ["shopid"] = p["shopid"], ["opid"] = 0, ["keyid"] = Store.Get(r, key), ["tname"] = table,
                     ["keyname"] = key, ["remark"] = Store.Str(r, "goodsno"), ["deldate"] = Store.Now() };
                 dels.Add(d);
-                db.Write("hnerp_deletedata", dels, d);
+                added.Add(d);
             }
+            db.Write("hnerp_deletedata", dels, added.ToArray());
             return gone.Count;
         }
 
@@ -309,13 +308,14 @@ namespace HqServer
         static void SubGoods(int rgid, List<JObject> det)
         {
             var rows = db.Rows("hnerp_rgoodsdetail");
-            foreach (var d in det.Select(x => (JObject)x.DeepClone()))
+            var added = det.Select(x => (JObject)x.DeepClone()).ToArray();
+            foreach (var d in added)
             {
                 rows.RemoveAll(r => Store.Str(r, "rgid") == rgid.ToString() && Store.Str(r, "gid") == Store.Str(d, "gid"));
                 Store.Set(d, "rgid", rgid);
                 rows.Add(d);
-                db.Write("hnerp_rgoodsdetail", rows, d);
             }
+            db.Write("hnerp_rgoodsdetail", rows, added);
         }
 
         static JObject SavePackGoods(JObject p)
@@ -339,14 +339,14 @@ namespace HqServer
         {
             var rows = db.Rows("hnerp_barcodes");
             rows.RemoveAll(r => Store.Str(r, "gid") == S(p, "gid"));
-            foreach (JObject b in p["Data"].DeepClone())
+            var added = p["Data"].DeepClone().Cast<JObject>().ToArray();
+            foreach (JObject b in added)
             {
                 Store.Set(b, "gid", p["gid"]);
                 Store.Set(b, "barid", db.NextKey(rows, "barid"));
                 rows.Add(b);
-                db.Write("hnerp_barcodes", rows, b);
             }
-            db.Write("hnerp_barcodes", rows);
+            db.Write("hnerp_barcodes", rows, added);
             db.Notify("barcodes");
             return Ok();
         }
@@ -356,13 +356,13 @@ namespace HqServer
             // The scale list of a store is replaced by the list sent.
             var rows = db.Rows("hnerp_weightdata");
             rows.RemoveAll(r => Store.Str(r, "storeid") == S(p, "storeid"));
-            foreach (JObject w in p["Data"].DeepClone())
+            var added = p["Data"].DeepClone().Cast<JObject>().ToArray();
+            foreach (JObject w in added)
             {
                 if (Store.Str(w, "weightid") == "0" || Store.Get(w, "weightid") == null) Store.Set(w, "weightid", db.NextKey(rows, "weightid"));
                 rows.Add(w);
-                db.Write("hnerp_weightdata", rows, w);
             }
-            db.Write("hnerp_weightdata", rows);
+            db.Write("hnerp_weightdata", rows, added);
             return Ok();
         }
 
@@ -401,9 +401,10 @@ namespace HqServer
             return Ok();
         }
 
-        static JObject Append(string table, JObject row)
+        static JObject Append(string table, JObject row, string idKey = null)
         {
             var rows = db.Rows(table);
+            if (idKey != null) Store.Set(row, idKey, db.NextKey(rows, idKey));
             row = (JObject)row.DeepClone();
             rows.Add(row);
             db.Write(table, rows, row);
@@ -421,8 +422,9 @@ namespace HqServer
             {
                 var rows = db.Rows(table);
                 rows.RemoveAll(r => Store.Str(r, "retailno") == no);
-                foreach (JObject r in items.DeepClone()) { rows.Add(r); db.Write(table, rows, r); }
-                db.Write(table, rows);
+                var added = items.DeepClone().Cast<JObject>().ToArray();
+                rows.AddRange(added);
+                db.Write(table, rows, added);
             }
             if (p["cardinfo"] is JObject card)
             {
@@ -435,13 +437,7 @@ namespace HqServer
                     db.Notify("memcard");
                 }
             }
-            if (p["pointsinfo"]?.DeepClone() is JObject pi)
-            {
-                var rows = db.Rows("fenverex_pointdetails");
-                Store.Set(pi, "id", db.NextKey(rows, "id"));
-                rows.Add(pi);
-                db.Write("fenverex_pointdetails", rows, pi);
-            }
+            if (p["pointsinfo"] is JObject pi) Append("fenverex_pointdetails", pi, "id");
             return Ok();
         }
 
@@ -505,7 +501,7 @@ namespace HqServer
                 Store.Set(d, "Balance", bal);
                 changed.Add(mem);
             }
-            foreach (var d in list) Append("fenverex_balancedetails", WithId("fenverex_balancedetails", d));
+            foreach (var d in list) Append("fenverex_balancedetails", d, "id");
             db.Write("aspnet_members", mems, changed.Distinct().ToArray());
             db.Notify("memcard");
             return Ok();
@@ -515,7 +511,7 @@ namespace HqServer
         {
             // A top-up (Income plus present amount) changes the balance at once, or waits for audit when isneedaudit is True.
             JObject d = (JObject)Store.J(S(p, "Data"));
-            if (S(p, "isneedaudit") == "True") { Append("fenverex_balancedetails_unaudit", WithId("fenverex_balancedetails_unaudit", d)); return Ok("id", d["id"]); }
+            if (S(p, "isneedaudit") == "True") { Append("fenverex_balancedetails_unaudit", d, "id"); return Ok("id", d["id"]); }
             var mems = db.Rows("aspnet_members");
             JObject mem = mems.FirstOrDefault(r => Store.Str(r, "UserId") == Store.Str(d, "UserId"));
             if (mem == null) return Fail("无此卡号:" + Store.Str(d, "cardno"));
@@ -524,12 +520,11 @@ namespace HqServer
             Store.Set(mem, "Balance", bal);
             Store.Set(d, "Balance", bal);
             db.Write("aspnet_members", mems, mem);
-            Append("fenverex_balancedetails", WithId("fenverex_balancedetails", d));
+            Append("fenverex_balancedetails", d, "id");
             db.Notify("memcard");
             return Ok("id", d["id"]);
         }
 
-        static JObject WithId(string table, JObject d) { Store.Set(d, "id", db.NextKey(db.Rows(table), "id")); return d; }
         #endregion
 
         #region wx coupons
