@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
@@ -17,8 +16,7 @@ public class DataAccessTests
     [Fact]
     public async Task GetData_SignsSortedPairsWithShopKey()
     {
-        var tl = new TcpListener(IPAddress.Loopback, 0); tl.Start();
-        int port = ((IPEndPoint)tl.LocalEndpoint).Port; tl.Stop();
+        int port = ZaldaLin.Tests.TestSetup.FreePort();
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();

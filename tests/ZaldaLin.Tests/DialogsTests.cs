@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FenveRex.Core;
@@ -19,6 +16,7 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using ZaldaLin.DataAccess;
 using ZaldaLin.Server;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
@@ -31,28 +29,6 @@ namespace ZaldaLin.Tests
         public DialogsTests(Hq hq)
         {
             this.hq = hq;
-        }
-
-        static T Ctl<T>(object f, string name) => (T)f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-
-        // Runs a private handler of the form; a message box it opens is closed by a timer so the call returns.
-        static void Run(Form f, string handler, params object[] args)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.GetType().FullName.Contains("MessageBox")).ToList()) o.Close();
-            };
-            t.Start();
-            try
-            {
-                f.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args.Length > 0 ? args : new object[] { f, EventArgs.Empty });
-            }
-            finally
-            {
-                t.Stop();
-                t.Dispose();
-            }
         }
 
         static void InitStore(string hq = "http://127.0.0.1:1")
@@ -222,10 +198,7 @@ namespace ZaldaLin.Tests
             public string Url()
             {
                 if (url != null) return url;
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
+                int port = FreePort();
                 string stub = Path.GetFullPath(Path.Combine(Dir, "..", "..", "..", "..", "stubs", "HqServer"));
                 data = Path.Combine(Path.GetTempPath(), "dlgtest_hq_" + port);
                 foreach (string file in Directory.GetFiles(Path.Combine(stub, "data"), "*", SearchOption.AllDirectories))

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -137,16 +136,11 @@ namespace ZaldaLin.Tests
         [Fact]
         public void ScalePriceChangeReachesLocalGoodsAndHq()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-            l.Stop();
-            var server = new HttpServer(new List<string> { "127.0.0.1" }, port, Dir, "pic");
-            server.Start();
+            var server = TestSetup.StartServer(out string url);
             try
             {
                 using (var wc = new WebClient { Encoding = Encoding.UTF8 })
-                    Assert.Equal(0, (int)JObject.Parse(wc.UploadString("http://127.0.0.1:" + port + "/RcvScaleData", "{\"plu\":\"1\",\"price\":9.9}"))["code"]);
+                    Assert.Equal(0, (int)JObject.Parse(wc.UploadString(url + "/RcvScaleData", "{\"plu\":\"1\",\"price\":9.9}"))["code"]);
                 Assert.True(WaitFor(() => new GoodsDao().GetGoodsByPlu("00001").retailprice == 9.9m));
                 Assert.True(WaitFor(() => Info.GetModelByNo<GoodsInfo>("goods", "01020001").retailprice == 9.9m));
             }

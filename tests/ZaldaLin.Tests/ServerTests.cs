@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using FenveRex.Core;
 using FenveRex.Entities;
@@ -11,24 +9,13 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using ZaldaLin.DataAccess;
 using ZaldaLin.Server;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
     // The store server's HTTP service (ZaldaLin.Server.HttpServer) on a free 127.0.0.1 port.
     public class ServerTests
     {
-        static HttpServer StartServer(out string url)
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-            l.Stop();
-            var server = new HttpServer(new List<string> { "127.0.0.1" }, port, CurConfig.StartupPath, "pic");
-            server.Start();
-            url = "http://127.0.0.1:" + port;
-            return server;
-        }
-
         static string Get(string url)
         {
             using (var wc = new WebClient { Encoding = Encoding.UTF8 })

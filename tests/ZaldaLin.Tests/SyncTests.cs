@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using FenveRex.Core;
 using FenveRex.Entities;
@@ -13,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using ZaldaLin.DataAccess;
 using ZaldaLin.Server;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
@@ -20,18 +19,10 @@ namespace ZaldaLin.Tests
     public class SyncTests : IClassFixture<SyncTests.Store>
     {
         static readonly string Dir = CurConfig.StartupPath;
-        readonly Store store;
 
         public SyncTests(Store store)
         {
-            this.store = store;
             store.Start();
-        }
-
-        static bool WaitFor(Func<bool> cond)
-        {
-            for (int i = 0; i < 300 && !cond(); i++) Thread.Sleep(100);
-            return cond();
         }
 
         static string One(string sql) => DbHelper.GetSingle(sql)?.ToString();
@@ -122,10 +113,7 @@ namespace ZaldaLin.Tests
                 File.Delete(Path.Combine(Dir, "data", "pos.db"));
                 foreach (string d in new[] { "topost", "set" }) Directory.CreateDirectory(Path.Combine(Dir, d));
 
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                LocalServer.port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-                l.Stop();
+                LocalServer.port = FreePort().ToString();
                 LocalServer.serverip = "127.0.0.1";
                 server = new HttpServer(new List<string> { "127.0.0.1" }, LocalServer.port, Dir, "pic");
                 server.Start();

@@ -2,10 +2,6 @@ using System;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using FenveRex.Core;
 using FenveRex.Entities;
@@ -13,6 +9,7 @@ using Newtonsoft.Json;
 using Xunit;
 using ZaldaLin.DataAccess;
 using ZaldaLin.Tools;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
@@ -24,10 +21,7 @@ namespace ZaldaLin.Tests
         static readonly string Dir = CurConfig.StartupPath;
         static readonly Lazy<int> SqlPort = new Lazy<int>(() =>
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = FreePort();
             string src = Path.Combine(Path.GetTempPath(), "toolstest_src");
             Directory.CreateDirectory(src);
             foreach (string sql in Directory.GetFiles(Path.Combine(Dir, "..", "..", "Data", "Tools"), "*.sql"))
@@ -47,24 +41,6 @@ namespace ZaldaLin.Tests
         public ToolsTests(SyncTests.Store store)
         {
             store.Start();
-        }
-
-        static T Ctl<T>(Form1 f, string name) => (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-
-        // Runs a handler of the form; the message boxes it opens are closed by a timer.
-        static void Run(Form1 f, string handler)
-        {
-            var t = new System.Windows.Forms.Timer { Interval = 300 };
-            t.Tick += (s, e) => { foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => o.GetType().FullName.Contains("MessageBox")).ToList()) o.Close(); };
-            t.Start();
-            try { typeof(Form1).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { f, EventArgs.Empty }); }
-            finally { t.Dispose(); }
-        }
-
-        static bool WaitFor(Func<bool> cond)
-        {
-            for (int i = 0; i < 300 && !cond(); i++) Thread.Sleep(100);
-            return cond();
         }
 
         static Form1 Started()

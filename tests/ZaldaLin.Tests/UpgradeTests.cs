@@ -5,12 +5,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using FenveRex.Core;
 using Xunit;
 using ZaldaLin.DataAccess;
 using ZaldaLin.Server;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
@@ -24,12 +23,6 @@ namespace ZaldaLin.Tests
         public UpgradeTests(DialogsTests.Hq hq)
         {
             this.hq = hq;
-        }
-
-        static bool WaitFor(Func<bool> cond)
-        {
-            for (int i = 0; i < 300 && !cond(); i++) Thread.Sleep(100);
-            return cond();
         }
 
         // 程序升级: an older readme.txt in update\main (listed at start by MakeUpdateList) is replaced by
@@ -47,19 +40,14 @@ namespace ZaldaLin.Tests
             Upgrade.UpgradeFile();
             Assert.True(WaitFor(() => File.ReadAllText(Path.Combine(main, "UpdateList.xml")).Contains("1.0.0.1")));
 
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string port = ((IPEndPoint)l.LocalEndpoint).Port.ToString();
-            l.Stop();
-            var server = new HttpServer(new List<string> { "127.0.0.1" }, port, Dir, "pic");
-            server.Start();
+            var server = StartServer(out string url);
             try
             {
                 LocalServer.serverip = "127.0.0.1";
-                LocalServer.port = port;
+                LocalServer.port = url.Substring(url.LastIndexOf(':') + 1);
                 DataRow row = LocalServer.GetUpdateFileList("pos").Select("filename='readme.txt'").Single();
                 Assert.Equal("1.0.0.1", row["filever"]);
-                string got = new WebClient().DownloadString("http://127.0.0.1:" + port + "/DownFile?filename=readme.txt&filetype=pos");
+                string got = new WebClient().DownloadString(url + "/DownFile?filename=readme.txt&filetype=pos");
                 Assert.Equal("pos demo file v1", got.Trim());
             }
             finally { server.Stop(); }
