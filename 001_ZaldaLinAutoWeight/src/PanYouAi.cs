@@ -66,11 +66,11 @@ namespace ZaldaLin.AutoWeight
                     {
                         string[] ss = s.Split(',');
                         // Only lines with at least 11 fields are checked, which skips blank lines.
-                        // Field 0 is the PLU, and field 8 (price, as sent) is compared with retailprice.
+                        // Field 0 is the PLU, and field 9 is compared with retailprice.
                         if (ss.Length > 10)
                         {
                             string plu = ss[0];
-                            decimal retailprice = ObjectExtends.ToDecimal(ss[8]);
+                            decimal retailprice = ObjectExtends.ToDecimal(ss[9]);
                             // The PLU is padded to five digits to match the plu column, so 42
                             // looks up 00042. Quotes are doubled for the Select filter.
                             DataRow[] dr = dtgoods.Select("plu='" + plu.PadLeft(5, '0').Replace("'", "''") + "'");
