@@ -3,13 +3,19 @@
 // to this libscaletools.so (zaldalin.autoweight.exe.config). Each call reads the files or records
 // the driver handed over, keeps what every scale received under <program folder>/scales/
 // (brand-ip[-no].txt, the scale's goods memory), and reports per scale the way the driver reads it.
+// 托利多 and 容大 send only to a scale that answers at its address (stubs/ScaleTools/labelscale.c).
 #define _GNU_SOURCE
+#include <arpa/inet.h>
 #include <dlfcn.h>
+#include <errno.h>
+#include <poll.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/socket.h>
 #include <sys/stat.h>
+#include <unistd.h>
 
 // Windows paths come with backslashes
 void fixpath(char *p) { for (; *p; p++) if (*p == '\\') *p = '/'; }
@@ -62,6 +68,20 @@ int keep(const char *dir, const char *name, const char *data, long len)
     return 0;
 }
 
+// 0 when a scale answers a TCP connect at ip:port within two seconds, else -1
+static int reach(const char *ip, int port)
+{
+    struct sockaddr_in a = { .sin_family = AF_INET, .sin_port = htons(port) };
+    if (inet_pton(AF_INET, ip, &a.sin_addr) != 1) return -1;
+    int s = socket(AF_INET, SOCK_STREAM | SOCK_NONBLOCK, 0), e = -1;
+    socklen_t l = sizeof e;
+    struct pollfd p = { s, POLLOUT, 0 };
+    if (connect(s, (struct sockaddr *)&a, sizeof a) == 0) e = 0;
+    else if (errno == EINPROGRESS && poll(&p, 1, 2000) == 1) getsockopt(s, SOL_SOCKET, SO_ERROR, &e, &l);
+    close(s);
+    return e == 0 ? 0 : -1;
+}
+
 // value of key= inside [section] of an ini text ("" when absent)
 static void ini(const char *t, const char *section, const char *key, char *out, int size)
 {
@@ -86,7 +106,7 @@ static void ini(const char *t, const char *section, const char *key, char *out, 
 // addresses in scaleaddress.ini; writes resultlog.ini (header, then no=SUCCEED or the fault)
 int Transfer_Ethernet(const char *config)
 {
-    char cfg[1024], dir[1024], p[2048], ip[64], name[128];
+    char cfg[1024], dir[1024], p[2048], ip[64], port[16], name[128];
     snprintf(cfg, sizeof cfg, "%s", config);
     fixpath(cfg);
     dirof(cfg, dir);
@@ -104,7 +124,9 @@ int Transfer_Ethernet(const char *config)
     int ok = 0;
     while ((line = strtok_r(NULL, "\r\n", &save))) {
         ini(addr, line, "ip", ip, sizeof ip);
+        ini(addr, line, "port", port, sizeof port);
         if (!*ip) fprintf(r, "%s=NO ADDRESS\n", line);
+        else if (reach(ip, atoi(port)) != 0) fprintf(r, "%s=CONNECT FAILED\n", line);
         else if (records(goods) == 0) fprintf(r, "%s=NO PLU\n", line);
         else {
             snprintf(name, sizeof name, "tuoliduo-%s-%s", ip, line);
@@ -197,7 +219,8 @@ char *DataSend(void)
     return strdup(out);
 }
 
-// ---- 容大: connect by ip, PLU clusters of four records, disconnect stores what the scale holds
+// ---- 容大: connect by ip (the driver takes no port: the scale answers on 5001), PLU clusters of
+// four records, disconnect stores what the scale holds
 #pragma pack(push, 1)
 typedef struct {
     char *Name; int32_t LFCode; char *Code;
@@ -214,7 +237,7 @@ static int rd_n;
 
 int rtscaleConnectEx(const char *lfzk, const char *cfg, const char *ip)
 {
-    if (!ip || !*ip) return -1;
+    if (!ip || reach(ip, 5001) != 0) return -1;
     snprintf(rd_ip, sizeof rd_ip, "%s", ip);
     snprintf(rd_dir, sizeof rd_dir, "%s", lfzk);
     fixpath(rd_dir);

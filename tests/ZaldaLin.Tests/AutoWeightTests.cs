@@ -15,13 +15,13 @@ using ZaldaLin.DataAccess;
 namespace ZaldaLin.Tests
 {
     /// <summary>
-    /// The store server's GetWeightGoodsList reply (two goods, vendors 7 and 8) and the 胖柚AI
-    /// scale stand-in on 127.0.0.1:2405, for the whole class.
+    /// The store server's GetWeightGoodsList reply (two goods, vendors 7 and 8), the 胖柚AI
+    /// scale stand-in on 127.0.0.1:2405 and the network scales (labelscale), for the whole class.
     /// </summary>
     public class AutoWeightStore : IDisposable
     {
         readonly HttpListener http = new HttpListener();
-        readonly Process panyou;
+        readonly Process panyou, scales;
 
         public AutoWeightStore()
         {
@@ -49,6 +49,7 @@ namespace ZaldaLin.Tests
                 }
             }) { IsBackground = true }.Start();
             panyou = Process.Start(Path.Combine(CurConfig.StartupPath, "panyouscale"));
+            scales = Process.Start(Path.Combine(CurConfig.StartupPath, "labelscale"));
             Thread.Sleep(300);
         }
 
@@ -56,6 +57,7 @@ namespace ZaldaLin.Tests
         {
             http.Close();
             panyou.Kill();
+            scales.Kill();
         }
     }
 
@@ -71,13 +73,13 @@ namespace ZaldaLin.Tests
             DataTable dt = new DataTable();
             foreach (var p in typeof(WeightDataInfo).GetProperties()) dt.Columns.Add(p.Name);
             dt.Columns.Add("result");
-            foreach (string s in scales)   // wtype|vendors
+            foreach (string s in scales)   // wtype|vendors|ip
             {
-                string[] ss = (s + "|").Split('|');
+                string[] ss = (s + "||").Split('|');
                 DataRow r = dt.Rows.Add();
                 r["wno"] = dt.Rows.Count;
                 r["name"] = "秤" + r["wno"];
-                r["ip"] = "127.0.0.1";
+                r["ip"] = ss[2] == "" ? "127.0.0.1" : ss[2];
                 r["isselected"] = "1";
                 r["wtype"] = ss[0];
                 r["vendors"] = ss[1];
@@ -115,6 +117,13 @@ namespace ZaldaLin.Tests
                 Assert.Contains("苹果", Kept(kept));
                 Assert.Contains("香蕉", Kept(kept));
             }
+        }
+
+        // 容大 at an address where no scale answers: the connect fails and nothing is sent
+        [Fact]
+        public void ScaleThatDoesNotAnswerIsReportedAsFailed()
+        {
+            Assert.Contains("127.0.0.2结果:连接失败！\r\n", Send("容大||127.0.0.2"));
         }
 
         [Fact]
