@@ -58,7 +58,11 @@ namespace ZaldaLin.DataAccess
         public static string UpdateUrl = AppSet("updateurl", "http://down.posvendor.example/syshandler.ashx");
 
         //固定地址可由appSettings中同名设置覆盖,无设置时用代码中的地址
-        public static string AppSet(string key, string def) { string v = CurConfig.GetAppSettingValue(key); return string.IsNullOrEmpty(v) ? def : v; }
+        public static string AppSet(string key, string def)
+        {
+            string v = CurConfig.GetAppSettingValue(key);
+            return string.IsNullOrEmpty(v) ? def : v;
+        }
 
         #region 防止域名转IP，导致Host丢失
         protected static string iisHeader = "";

@@ -252,7 +252,7 @@ namespace FenveRex.Entities
 
         public string isdm { get; set; }
         public int com_id { get; set; }
-        public string catgeoryname { get; set; }//GoodsInfo.2.cs
+        public string catgeoryname { get; set; }
         public string stand { get; set; }//执行标准
         public decimal wqty { get; set; }
         public string storeno { get; set; }

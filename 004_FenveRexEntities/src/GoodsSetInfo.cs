@@ -29,7 +29,7 @@ namespace FenveRex.Entities
 
         public bool isgoods_auth { get; set; }
 
-        public string dzmid { get; set; }//GoodsSetInfo.2.cs
+        public string dzmid { get; set; }
 
         public string weight_unit { get; set; }
 

@@ -19,7 +19,6 @@ namespace FenveRex.Entities
         public DateTime? enddate { get; set; }
         public string isonline { get; set; }
         public string ycj_id { get; set; }
-        // from StoreShoppingSet.2.cs
         public string pwd { get; set; }//支付宝支付安全密码
         public string applet_openid { get; set; }//门店小程序openid
         public string wx_openid { get; set; }//公众号openid

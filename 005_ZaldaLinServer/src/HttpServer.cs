@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Reflection;
@@ -150,21 +148,7 @@ namespace ZaldaLin.Server
                 }
                 else if (path.StartsWith("/" + picPath + "/", StringComparison.OrdinalIgnoreCase))
                 {
-                    string file = startupPath + "\\" + picPath + "\\" + Uri.UnescapeDataString(path.Substring(picPath.Length + 2));
-                    if (!File.Exists(file))
-                    {
-                        //图片不存在时返回空白图片
-                        using (Bitmap bmp = new Bitmap(1, 1))
-                        using (MemoryStream ms = new MemoryStream())
-                        {
-                            bmp.SetPixel(0, 0, Color.White);
-                            bmp.Save(ms, ImageFormat.Png);
-                            context.Response.ContentType = "image/png";
-                            context.Response.OutputStream.Write(ms.ToArray(), 0, (int)ms.Length);
-                        }
-                        return;
-                    }
-                    WriteFile(context, file);
+                    WriteFile(context, startupPath + "\\" + picPath + "\\" + Uri.UnescapeDataString(path.Substring(picPath.Length + 2)));
                     return;
                 }
                 else

@@ -51,8 +51,8 @@ namespace ZaldaLin.Tests
             finally { server.Stop(); }
         }
 
-        // One request of each kind: MobileProcess action, POST /PostData, blsapi, /DownFile, pic
-        // (a missing picture is a blank image); the service starts again after a stop.
+        // One request of each kind: MobileProcess action, POST /PostData, blsapi, /DownFile, pic;
+        // the service starts again after a stop.
         [Fact]
         public void EachRouteKindIsAnswered()
         {
@@ -80,8 +80,6 @@ namespace ZaldaLin.Tests
                 {
                     Assert.Equal("v2", Encoding.UTF8.GetString(wc.DownloadData(url + "/DownFile?filename=pos.txt&filetype=pos")));
                     Assert.Equal(new byte[] { 1, 2, 3 }, wc.DownloadData(url + "/pic/srvtest_a.jpg"));
-                    Assert.NotEmpty(wc.DownloadData(url + "/pic/none.jpg"));
-                    Assert.Equal("image/png", wc.ResponseHeaders["Content-Type"]);
                 }
             }
             finally { server.Stop(); File.Delete(root + "/pic/srvtest_a.jpg"); }
