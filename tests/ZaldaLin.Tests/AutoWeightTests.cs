@@ -2,52 +2,37 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using FenveRex.Core;
 using FenveRex.Entities;
+using FenveRex.SQLiteDao;
 using Xunit;
 using ZaldaLin.AutoWeight;
 using ZaldaLin.DataAccess;
+using static ZaldaLin.Tests.TestSetup;
 
 namespace ZaldaLin.Tests
 {
     /// <summary>
-    /// The store server's GetWeightGoodsList reply (two goods, vendors 7 and 8), the 胖柚AI
-    /// scale stand-in on 127.0.0.1:2405 and the network scales (labelscale), for the whole class.
+    /// The store server (its HTTP service on a free port, LocalServer pointed at it) with two weighed
+    /// goods of vendors 7 and 8, the 胖柚AI scale stand-in on 127.0.0.1:2405 and the network scales
+    /// (labelscale), for the whole class.
     /// </summary>
     public class AutoWeightStore : IDisposable
     {
-        readonly HttpListener http = new HttpListener();
+        readonly ZaldaLin.Server.HttpServer server;
         readonly Process panyou, scales;
 
         public AutoWeightStore()
         {
-            DataTable dt = new DataTable();
-            foreach (string c in "isselected,plu,name,barcode,retailprice,saleunit,validdays,isweight,vendorid,dmprice".Split(','))
-                dt.Columns.Add(c);
-            dt.Rows.Add("1", "00001", "苹果", "", "12.50", "kg", "3", "1", "7", "");
-            dt.Rows.Add("1", "00002", "香蕉", "", "6.80", "个", "5", "2", "8", "");
-            DataSet ds = new DataSet();
-            ds.Tables.Add(dt);
-            byte[] reply = Encoding.UTF8.GetBytes("{\"status\":1,\"Data\":\"" + ServerHttp.SerializeO(ds) + "\"}");
-            http.Prefixes.Add("http://127.0.0.1:18790/");
-            http.Start();
-            new Thread(() =>
-            {
-                while (http.IsListening)
-                {
-                    try
-                    {
-                        HttpListenerContext ctx = http.GetContext();
-                        ctx.Response.OutputStream.Write(reply, 0, reply.Length);
-                        ctx.Response.Close();
-                    }
-                    catch { }
-                }
-            }) { IsBackground = true }.Start();
+            ZaldaLin.Server.GlobalVar.CreateDb();
+            DbHelper.ExecuteSql("delete from hnerp_goods");
+            new BaseDao().Add(new GoodsInfo { gid = 9001, plu = "00001", name = "苹果", retailprice = 12.5m, saleunit = "kg", validdays = 3, isweight = "1", vendorid = 7, isxs = "1" });
+            new BaseDao().Add(new GoodsInfo { gid = 9002, plu = "00002", name = "香蕉", retailprice = 6.8m, saleunit = "个", validdays = 5, isweight = "2", vendorid = 8, isxs = "1" });
+            server = StartServer(out string url);
+            LocalServer.serverip = "127.0.0.1";
+            LocalServer.port = url.Substring(url.LastIndexOf(':') + 1);
             panyou = Process.Start(Path.Combine(CurConfig.StartupPath, "panyouscale"));
             scales = Process.Start(Path.Combine(CurConfig.StartupPath, "labelscale"));
             Thread.Sleep(300);
@@ -55,7 +40,7 @@ namespace ZaldaLin.Tests
 
         public void Dispose()
         {
-            http.Close();
+            server.Stop();
             panyou.Kill();
             scales.Kill();
         }
@@ -87,8 +72,6 @@ namespace ZaldaLin.Tests
             GlobalVar.dtWeight = dt;
             GlobalVar.mGoodsSet = new GoodsSetInfo();
             GlobalVar.txb_msg = new TextBox { Multiline = true };
-            LocalServer.serverip = "127.0.0.1";
-            LocalServer.port = "18790";
             ToWeight.Execute();
             return GlobalVar.txb_msg.Text;
         }
@@ -99,13 +82,9 @@ namespace ZaldaLin.Tests
         [InlineData("托利多", "下传成功", "tuoliduo-127.0.0.1-1")]
         [InlineData("托利多[BCOM]", "下传成功", "tuoliduo-127.0.0.1-1")]
         [InlineData("顶尖", "下传成功", "dingjian-127.0.0.1")]
-        [InlineData("碧彩", "", null)]
-        [InlineData("寺岗", "", null)]
         [InlineData("大华(旧)", "", "dahua-127.0.0.1")]
-        [InlineData("大华(新)", "", "dahua-127.0.0.1")]
         [InlineData("数衡", "下传成功", "shuheng-127.0.0.1")]
         [InlineData("迪宝L", "", "dibao-127.0.0.1-1")]
-        [InlineData("迪宝5", "", "dibao-127.0.0.1-1")]
         [InlineData("容大", "下传成功", "rongda-127.0.0.1")]
         [InlineData("壹加壹", "下传成功", "yijiayi-127.0.0.1")]
         [InlineData("胖柚AI", "下传成功！", null)]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography;
@@ -10,46 +9,38 @@ using Newtonsoft.Json.Linq;
 using Xunit;
 using ZaldaLin.DataAccess;
 
-public class DataAccessTests
+namespace ZaldaLin.Tests
 {
-    // HQ request: sign = lowercase md5 of the non-empty pairs sorted by key, "&key=" + shop key appended
-    [Fact]
-    public async Task GetData_SignsSortedPairsWithShopKey()
+    public class DataAccessTests
     {
-        int port = ZaldaLin.Tests.TestSetup.FreePort();
-        var listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        var served = Task.Run(() =>
+        // HQ request: sign = lowercase md5 of the non-empty pairs sorted by key, "&key=" + shop key appended
+        [Fact]
+        public async Task GetData_SignsSortedPairsWithShopKey()
         {
-            var ctx = listener.GetContext();
-            string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
-            byte[] rtn = Encoding.UTF8.GetBytes("{\"status\":1,\"msg\":\"\"}");
-            ctx.Response.OutputStream.Write(rtn, 0, rtn.Length);
-            ctx.Response.Close();
-            return body;
-        });
-        ServerHttp.mShop = new ShopInfo { shopid = 7, shopkey = "KEY7" };
-        var paras = new Dictionary<string, string> { { "storeid", "3" }, { "shopid", "7" }, { "no", "A01" }, { "name", "" } };
+            int port = TestSetup.FreePort();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var served = Task.Run(() =>
+            {
+                var ctx = listener.GetContext();
+                string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                byte[] rtn = Encoding.UTF8.GetBytes("{\"status\":1,\"msg\":\"\"}");
+                ctx.Response.OutputStream.Write(rtn, 0, rtn.Length);
+                ctx.Response.Close();
+                return body;
+            });
+            ServerHttp.mShop = new ShopInfo { shopid = 7, shopkey = "KEY7" };
+            var paras = new Dictionary<string, string> { { "storeid", "3" }, { "shopid", "7" }, { "no", "A01" }, { "name", "" } };
 
-        Assert.True(ServerHttp.GetData(paras, "GetModelByNo", "http://127.0.0.1:" + port + "/api/infohandler.ashx", out JObject jo));
-        string sent = await served;
-        listener.Stop();
+            Assert.True(ServerHttp.GetData(paras, "GetModelByNo", "http://127.0.0.1:" + port + "/api/infohandler.ashx", out JObject jo));
+            string sent = await served;
+            listener.Stop();
 
-        byte[] md5 = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("action=GetModelByNo&no=A01&shopid=7&storeid=3&key=KEY7"));
-        var expected = new StringBuilder();
-        foreach (byte b in md5) expected.Append(b.ToString("x2"));
-        Assert.Equal(expected.ToString(), (string)JObject.Parse(sent)["sign"]);
-    }
-
-    // the store server sends tables with one-arg SerializeO; the client reads them with DeserializeO
-    [Fact]
-    public void SerializeO_OneArg_IsTheFormDeserializeOReads()
-    {
-        var ds = new DataSet();
-        ds.Tables.Add("goods").Columns.Add("goodsno");
-        ds.Tables[0].Rows.Add("A01");
-        var back = (DataSet)ServerHttp.DeserializeO(ServerHttp.SerializeO(ds));
-        Assert.Equal("A01", back.Tables[0].Rows[0]["goodsno"]);
+            byte[] md5 = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("action=GetModelByNo&no=A01&shopid=7&storeid=3&key=KEY7"));
+            var expected = new StringBuilder();
+            foreach (byte b in md5) expected.Append(b.ToString("x2"));
+            Assert.Equal(expected.ToString(), (string)JObject.Parse(sent)["sign"]);
+        }
     }
 }

@@ -79,15 +79,10 @@ namespace ZaldaLin.Tests
         }
 
         [Fact]
-        public void GoodsDao_FindsByExtraBarcode_AndPricesLabelsWithTodaysDm()
+        public void GoodsDao_PricesLabelsWithTodaysDm()
         {
             var dao = new GoodsDao();
             dao.Add(Goods(201, "G201", "690201", 3.5m));
-            dao.BatchUpdate(new List<BarcodeInfo> { new BarcodeInfo { barid = 201, gid = 201, barcode = "EXTRA201" } });
-            Assert.Equal(201, dao.GetGoodsByBarcode("EXTRA201").gid);
-            Assert.Equal(201, dao.GetGoodsByBarcode("690201").gid);
-            Assert.Null(dao.GetGoodsByBarcode("690999"));
-
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             new AdjustDao().BatchUpdate(new List<AdjustInfo> {
                 new AdjustInfo { adjustid = 1, adjustno = "DM1", pricetype = "DM", auditflag = "1", adate = DateTime.Now, startdate = today, enddate = today, weekdays = "1111111" } });

@@ -25,7 +25,7 @@ namespace ZaldaLin.Tests
             store.Start();
         }
 
-        static string One(string sql) => DbHelper.GetSingle(sql)?.ToString();
+        static string One(string sql, params SQLiteParameter[] pms) => DbHelper.GetSingle(sql, pms)?.ToString();
 
         // Start: every download table lands, the upgrade SQL past dbver runs, zaldalin.db is copied to pos.db.
         // Then a new goods item, a price change and a deletion at HQ show locally after the notices.
@@ -51,7 +51,7 @@ namespace ZaldaLin.Tests
             LocalServer.GoToDown("deletedata");
 
             Assert.True(WaitFor(() => One("select count(*) from hnerp_goods where gid=3") == "0"));
-            Assert.True(WaitFor(() => One("select name from hnerp_goods where gid=" + gid) == "绿茶500ml"));
+            Assert.True(WaitFor(() => One("select name from hnerp_goods where gid=@gid", new SQLiteParameter("@gid", gid)) == "绿茶500ml"));
             Assert.True(WaitFor(() => One("select retailprice from hnerp_goods where gid=1") == "2.2"));
         }
 
