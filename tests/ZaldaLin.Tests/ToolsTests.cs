@@ -91,6 +91,17 @@ namespace ZaldaLin.Tests
             if (pack != "") Assert.Equal("1", Info.GetModelByNo<GoodsInfo>("goods", pack).goodstype);
         }
 
+        // 连接测试 on a database the source server does not have: no success, 一键导出 stays off, Tools goes on.
+        [Fact]
+        public void ConnectionTest_WrongDatabase_DoesNotSucceed()
+        {
+            var f = Started();
+            Ctl<TextBox>(f, "t_server").Text = "127.0.0.1," + SqlPort.Value;
+            Ctl<TextBox>(f, "t_dbname").Text = "NOSUCHDB";
+            Run(f, "btn_test_Click");
+            Assert.False(Ctl<Button>(f, "button1").Enabled);
+        }
+
         // A failed item written to goods.txt is saved by the goods.txt button; ItemProcessor saves an item
         // the store server does not have.
         [Fact]

@@ -24,25 +24,34 @@ namespace ZaldaLin.Tools
         /// <summary>
         /// Runs one SELECT against the source database and returns the filled DataSet. The
         /// connection is opened and closed on each call. Callers read Tables[0], which Fill creates
-        /// even when there are no rows.
+        /// even when there are no rows. When the source cannot be read (wrong server, database or
+        /// query) the error is logged and null is returned.
         /// </summary>
         public static System.Data.DataSet GetData(string sql)
         {
-            var settings = new ConnectionStringSettings("sqlserver", connStr, "System.Data.SqlClient");
-            DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
-            using (DbConnection conn = factory.CreateConnection())
+            try
             {
-                conn.ConnectionString = settings.ConnectionString;
-                conn.Open();
-                DbCommand cmd = conn.CreateCommand();
-                cmd.CommandText = sql;
-                DbDataAdapter da = factory.CreateDataAdapter();
-                da.SelectCommand = cmd;
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                da.Dispose();
-                conn.Close();
-                return ds;
+                var settings = new ConnectionStringSettings("sqlserver", connStr, "System.Data.SqlClient");
+                DbProviderFactory factory = DbProviderFactories.GetFactory(settings.ProviderName);
+                using (DbConnection conn = factory.CreateConnection())
+                {
+                    conn.ConnectionString = settings.ConnectionString;
+                    conn.Open();
+                    DbCommand cmd = conn.CreateCommand();
+                    cmd.CommandText = sql;
+                    DbDataAdapter da = factory.CreateDataAdapter();
+                    da.SelectCommand = cmd;
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    da.Dispose();
+                    conn.Close();
+                    return ds;
+                }
+            }
+            catch (Exception ex)
+            {
+                Log.Error("GetData", sql + "\r\n" + ex.Message + ex.StackTrace);
+                return null;
             }
         }
 
