@@ -56,7 +56,7 @@ namespace ZaldaLin.Tests
         [Theory]
         [InlineData("radioButton_km", "KMZY", "11", "K01", "1101001,1101002", "", "6911000000099", "11010001")]
         [InlineData("radioButton_zbw", "ZBW", "12", "Z01", "1201001,1201002", "120100301=智百威零食组合", "6912000000097", "120100301")]
-        [InlineData("radioButton_siss", "SISS", "13", "S01", "1301001,1301002", "01301002=思迅粮油礼包", "6913000000097", "01301002")]
+        [InlineData("radioButton_siss", "SISS", "13", "S01", "01301001,01301002", "01301003=思迅粮油礼包", "6913000000097", "01301003")]
         [InlineData("radioButton_tigger", "TIGER", "14", "T01", "1401001,1401002", "", "", "")]
         [InlineData("radioButton_hisense", "HS", "15", "H01", "1501001,1501002,1501003", "", "6915000000097", "1501002")]
         [InlineData("radioButton_hn", "HN", "16", "N01", "1601001,1601002,1601003", "", "6916000000097", "1601003")]

@@ -752,14 +752,15 @@ namespace ZaldaLin.Tools
                             }
                             // Duplicate item_subno values get a fresh code taken from the running
                             // counter, so every goodsno in the result stays unique. The counter
-                            // starts at the largest numeric item_subno, so the first replacement
-                            // equals that existing maximum. For example, if the max is 12345, the
-                            // first duplicate becomes "00012345" and the next "00012346".
+                            // starts at the largest numeric item_subno and is raised before each
+                            // use, so the first replacement is the number after that maximum, not
+                            // the maximum itself. For example, if the max is 12345, the first
+                            // duplicate becomes "00012346" and the next "00012347".
                             var p = cats.FirstOrDefault(p2 => p2.goodsno == cat.goodsno);
                             if (p != null)
                             {
-                                cat.goodsno = no.ToString().PadLeft(8, '0');
                                 no++;
+                                cat.goodsno = no.ToString().PadLeft(8, '0');
                             }
                             cats.Add(cat);
                            
