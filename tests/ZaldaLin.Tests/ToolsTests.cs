@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using FenveRex.Core;
 using FenveRex.Entities;
@@ -52,7 +51,8 @@ namespace ZaldaLin.Tests
 
         // Per system: its radio button, the source's top category (its child is cat+"01") and consignment
         // vendor, goods kept under their source nos, the item given a new no ("no=name"), an extra barcode,
-        // the goods that becomes a pack ("" where the system has no such box).
+        // the goods that becomes a pack ("" where the system has no such box). One export with every box the
+        // system offers ticked: the store server downloads the new goods before the barcodes and packs.
         [Theory]
         [InlineData("radioButton_km", "KMZY", "11", "K01", "1101001,1101002", "", "6911000000099", "11010001")]
         [InlineData("radioButton_zbw", "ZBW", "12", "Z01", "1201001,1201002", "120100301=智百威零食组合", "6912000000097", "120100301")]
@@ -73,20 +73,14 @@ namespace ZaldaLin.Tests
             Assert.True(Ctl<Button>(f, "button1").Enabled);
 
             foreach (string box in new[] { "checkBox_cat", "checkBox_vendor", "checkBox_goods" }) Ctl<CheckBox>(f, box).Checked = true;
+            Ctl<CheckBox>(f, "checkBox_multibar").Checked = bar != "";
+            Ctl<CheckBox>(f, "checkBox_pack").Checked = pack != "";
             Run(f, "button1_Click");
             string[] nos = goods.Split(',');
             Assert.Equal(Info.GetModelByNo<CatInfo>("category", cat).catid, Info.GetModelByNo<CatInfo>("category", cat + "01").upid);
             Assert.Equal(9, Info.GetModelByNo<VendorInfo>("vendor", consign).salemode);
             Assert.All(nos, no => Assert.True(Info.Exists("goods", no), no));
             if (renumbered != "") Assert.Equal(renumbered.Split('=')[1], Info.GetModelByNo<GoodsInfo>("goods", renumbered.Split('=')[0]).name);
-
-            // barcodes and packs are matched to goods the store server has downloaded
-            if (bar == "" && pack == "") return;
-            Assert.True(WaitFor(() => nos.All(no => LocalServer.GetGoodsByBacode(no) != null)));
-            foreach (string box in new[] { "checkBox_cat", "checkBox_vendor", "checkBox_goods" }) Ctl<CheckBox>(f, box).Checked = false;
-            Ctl<CheckBox>(f, "checkBox_multibar").Checked = bar != "";
-            Ctl<CheckBox>(f, "checkBox_pack").Checked = pack != "";
-            Run(f, "button1_Click");
             if (bar != "") Assert.True(Info.BarExists(0, bar));
             if (pack != "") Assert.Equal("1", Info.GetModelByNo<GoodsInfo>("goods", pack).goodstype);
         }

@@ -68,6 +68,10 @@ namespace ZaldaLin.Tools
 				//导入商品数据
 				ImportGoods(t_orgcode.Text.Trim());
 			}
+			if (checkBox_multibar.Checked || checkBox_pack.Checked) {
+				//等本地服务下载完新商品，多条码和打包商品才能找到它们
+				LocalServer.GoToDown("all");
+			}
 			if (checkBox_multibar.Checked) {
 				//导入多条码
 				ImportMultiBar();
