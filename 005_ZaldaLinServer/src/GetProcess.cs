@@ -174,6 +174,31 @@ namespace ZaldaLin.Server
             return ret.ToString();
         }
 
+        public static string IsLocalProxy(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            //请求是否来自本机
+            ret["status"] = "1";
+            ret["Data"] = context.Request.IsLocal;
+            return ret.ToString();
+        }
+
+        public static string GetServerTime()
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            ret["Data"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            return ret.ToString();
+        }
+
+        public static string GetServerVer()
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            ret["Ver"] = GlobalVar.Ver;
+            return ret.ToString();
+        }
+
      
         private static bool IsExclude(DmDataInfo m,int gid)
         {
@@ -1456,6 +1481,24 @@ namespace ZaldaLin.Server
                 ret["status"] = "0";
                 ret["msg"] = ServerHttp.ErrMsg;
             }
+            return ret.ToString();
+        }
+        public static string GetTempRetail(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            string retailno = context.Request.QueryString["retailno"];
+            DataSet ds = new TempRetailDao().GetTempRetail(GlobalVar.mStore.storeid, retailno);
+            ret["Data"] = JsonConvert.SerializeObject(ds);
+            return ret.ToString();
+        }
+        public static string GetTempSumData(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            string posno = context.Request.QueryString["posno"];
+            DataSet ds = new TempRetailDao().GetTempRetail_Sum(GlobalVar.mStore.storeid, posno);
+            ret["Data"] = JsonConvert.SerializeObject(ds);
             return ret.ToString();
         }
         public static string GetTranDis(HttpListenerContext context)
