@@ -1501,6 +1501,15 @@ namespace ZaldaLin.Server
             ret["Data"] = JsonConvert.SerializeObject(ds);
             return ret.ToString();
         }
+        public static string GetPDData(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            ret["status"] = "1";
+            string wherestr = context.Request.QueryString["wherestr"].ToNullString();
+            DataTable dt = new BaseDao().GetList<ReceiptDetailInfo>(wherestr, "").Tables[0];
+            ret["Data"] = Convert.ToBase64String(SerializeObject.SerializeO(dt));
+            return ret.ToString();
+        }
         public static string GetTranDis(HttpListenerContext context)
         {
             JObject ret = new JObject();
