@@ -1450,6 +1450,28 @@ namespace ZaldaLin.Server
             }
             return ret.ToString();
         }
+        public static string GetDyCouponAmt(HttpListenerContext context)
+        {
+            JObject ret = new JObject();
+            string qrcode = context.Request.QueryString["qrcode"];
+            //适用商品，如0000000000000,1111111111111
+            string goodsnos = "," + context.Request.QueryString["sku"].ToNullString() + ",";
+            string strret = Dy.GetCouponData(qrcode);
+            if (string.IsNullOrEmpty(strret))
+            {
+                ret["status"] = "0";
+                ret["msg"] = "抖音券" + qrcode + "查询失败！";
+                return ret.ToString();
+            }
+            FenveRex.Entities.dy.CertificatesInfo cert = JsonConvert.DeserializeObject<FenveRex.Entities.dy.CouponInfo>(JObject.Parse(strret)["data"].ToString()).certificates[0];
+            ret["status"] = "1";
+            //券面额（分）
+            ret["amt"] = cert.amount.original_amount / 100;
+            ret["code"] = cert.encrypted_code;
+            ret["sku"] = cert.sku.third_sku_id;
+            ret["issku"] = goodsnos.Contains("," + cert.sku.third_sku_id + ",") ? 1 : 0;
+            return ret.ToString();
+        }
         public static void RequestDownData(HttpListenerContext context)
         {
             JObject ret = new JObject();
