@@ -13,6 +13,7 @@ using System.Threading.Tasks;
 using System.Diagnostics;
 using FenveRex.Entities.Promotions;
 using FenveRex.Entities.Members;
+using FenveRex.WzfPay;
 
 
 namespace ZaldaLin.Server
@@ -188,6 +189,12 @@ namespace ZaldaLin.Server
                     case "SaveSysparams":
                         result = SaveSysparams(jo);
                         break;
+                    case "WzfPay":
+                        result = WzfPay(jo);
+                        break;
+                    case "WzfQuery":
+                        result = WzfQuery(jo);
+                        break;
                 }
             }
             catch (Exception ex)
@@ -197,6 +204,47 @@ namespace ZaldaLin.Server
             }
             return result;
         }
+
+        #region 微支付
+        /// <summary>
+        /// 微支付（退款）
+        /// </summary>
+        private static string WzfPay(JObject jo)
+        {
+            WzfDataInfo wzf = JsonConvert.DeserializeObject<WzfDataInfo>(jo["wzfdata"].ToNullString());
+            JObject jr = wzf.isRefund ? Pay.Refund(wzf, GlobalVar.mStore) : Pay.OrderPay(wzf, GlobalVar.mStore);
+            return WzfSave(wzf, jr);
+        }
+
+        /// <summary>
+        /// 微支付查询
+        /// </summary>
+        private static string WzfQuery(JObject jo)
+        {
+            WzfDataInfo wzf = JsonConvert.DeserializeObject<WzfDataInfo>(jo["wzfdata"].ToNullString());
+            return WzfSave(wzf, Pay.PayQuery(wzf, GlobalVar.mStore));
+        }
+
+        /// <summary>
+        /// 支付结果保存到总部
+        /// </summary>
+        private static string WzfSave(WzfDataInfo wzf, JObject jr)
+        {
+            if (jr["ret"].ToInt() == 1)
+            {
+                wzf.status = wzf.isRefund ? "退款成功" : "支付成功";
+            }
+            else if (jr["isquery"].ToInt() == 0)
+            {
+                wzf.status = wzf.isRefund ? "退款失败" : "支付失败";
+                wzf.remark = jr["msg"].ToNullString();
+            }
+            wzf.tranno = jr["tranno"].ToNullString();
+            jr["status"] = "1";
+            jr["id"] = RetailAccess.SaveWzf(wzf)["id"].ToNullString();
+            return jr.ToString();
+        }
+        #endregion
 
         #region 保存系统参数
         /// <summary>
