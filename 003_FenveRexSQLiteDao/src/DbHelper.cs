@@ -97,10 +97,33 @@ namespace FenveRex.SQLiteDao
             lock (locker)
             {
                 DataSet ds = new DataSet();
+                DataTable dt = ds.Tables.Add("ds");
                 using (SQLiteCommand cmd = Cmd(sql, pms))
-                using (SQLiteDataAdapter da = new SQLiteDataAdapter(cmd))
+                using (SQLiteDataReader rd = cmd.ExecuteReader())
                 {
-                    da.Fill(ds, "ds");
+                    //表达式列(如sum)没有声明类型，类型随第一行而定：有一行是小数时整列取小数
+                    Type[] types = new Type[rd.FieldCount];
+                    string[] decl = new string[rd.FieldCount];
+                    for (int i = 0; i < rd.FieldCount; i++)
+                    {
+                        types[i] = rd.GetFieldType(i);
+                        decl[i] = rd.GetDataTypeName(i);
+                    }
+                    List<object[]> rows = new List<object[]>();
+                    while (rd.Read())
+                    {
+                        object[] v = new object[rd.FieldCount];
+                        rd.GetValues(v);
+                        rows.Add(v);
+                    }
+                    for (int i = 0; i < types.Length; i++)
+                    {
+                        if (decl[i] == "" && rows.Exists(v => v[i] is double)) types[i] = typeof(double);
+                        string name = rd.GetName(i);
+                        for (int n = 1; dt.Columns.Contains(name); n++) name = rd.GetName(i) + n;
+                        dt.Columns.Add(name, types[i]);
+                    }
+                    foreach (object[] v in rows) dt.Rows.Add(v);
                 }
                 return ds;
             }

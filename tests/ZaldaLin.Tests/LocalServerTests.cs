@@ -71,14 +71,15 @@ namespace ZaldaLin.Tests
             Assert.Equal(0, LocalServer.GetTempRetail("NONE" + no).Tables[0].Rows.Count);
         }
 
-        // One summary row per held sale of the till.
+        // One summary row per held sale of the till; a weighed sale after a whole-numbered one keeps its fraction.
         [Fact]
         public void TempSumData_TotalsPerHeldSaleOfThePos()
         {
             string no = Hold("0072");
-            DataRow r = LocalServer.GetTempSumData("0072").Tables[0].Rows.Cast<DataRow>().Single(x => x["retailno"].ToString() == no);
-            Assert.Equal(new[] { 7.5m, 3m }, new[] { r["amt"].ToDecimal(), r["qty"].ToDecimal() });
-            Assert.Equal("管理员", r["opname"].ToString());
+            new BaseDao().Add(new TempRetailInfo { retailno = no + "1", rowno = 1, shopid = 1, storeid = 1, gid = 1, goodsno = "01010001", qty = 0.5m, price = 2m, retailprice = 2m, amt = 1m, opid = 1, posno = "0072", inputdate = DateTime.Now });
+            DataRow[] rs = LocalServer.GetTempSumData("0072").Tables[0].Rows.Cast<DataRow>().Where(x => x["retailno"].ToString().StartsWith(no)).ToArray();
+            Assert.Equal(new[] { 7.5m, 3m, 1m, 0.5m }, new[] { rs[0]["amt"].ToDecimal(), rs[0]["qty"].ToDecimal(), rs[1]["amt"].ToDecimal(), rs[1]["qty"].ToDecimal() });
+            Assert.Equal("管理员", rs[0]["opname"].ToString());
         }
 
         [Fact]
