@@ -29,9 +29,11 @@ namespace ZaldaLin.Tests
             this.hq = hq;
             var shop = new ShopInfo { shopid = 1, shopno = "1001", shopkey = "k3y4shop1001", dataurl = hq.Url(), cardurl = hq.Url() };
             GlobalVar.mShop = GlobalVar.mCardShop = ServerHttp.mShop = shop;
-            GlobalVar.mStore = ServerHttp.mStore = new StoreInfo { storeid = 1, shopid = 1, storeno = "01", name = "总店", zfset = "{\"channel_wx\":0}" };
+            GlobalVar.mStore = ServerHttp.mStore = new StoreInfo { storeid = 1, shopid = 1, storeno = "01", name = "总店" };
             ServerHttp.shopid = 1;
             ServerHttp.SetUrl();
+            // the store as the download takes it from HQ, with its payment settings
+            GlobalVar.mStore = ServerHttp.mStore = Info.GetModelById<StoreInfo>("stores", 1);
             Directory.CreateDirectory(Path.Combine(Dir, "set"));
             GlobalVar.CreateDb();
             var dao = new BaseDao();
@@ -111,6 +113,7 @@ namespace ZaldaLin.Tests
             JToken r = Api("basicdata/of_wzf_pay", req);
             Assert.Equal("0", (string)r["ret"]);
             Assert.Contains("未支付", (string)r["msg"]);
+            Assert.Contains(no, File.ReadAllText(Path.Combine(hq.Data, "hnerp_wzfdata.json")));
             Assert.Equal("0", (string)Api("basicdata/of_wzf_query", req)["ret"]);
 
             var orders = (Dictionary<string, bool>)typeof(FenveRex.WzfPay.Pay).GetField("orders", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
