@@ -10,12 +10,13 @@ using FenveRex.Entities.dy;
 using FenveRex.SQLiteDao;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using ZaldaLin.DataAccess;
 
 namespace ZaldaLin.Server
 {
     /// <summary>
     /// 抖音团购券：查券（验券准备）与核销
-    /// 服务地址取配置 dyhost，设置取 set\dyet.txt（GetDYSet），没有时取系统设置 dy_appid/dy_secret/dy_poid
+    /// 服务地址取配置 dyhost（默认抖音开放平台），设置取 set\dyet.txt（GetDYSet），没有时取系统设置 dy_appid/dy_secret/dy_poid（每次取token前重读）
     /// </summary>
     public class Dy
     {
@@ -27,7 +28,7 @@ namespace ZaldaLin.Server
 
         static string Host
         {
-            get { return CurConfig.GetAppSettingValue("dyhost").TrimEnd('/'); }
+            get { return ServerHttp.AppSet("dyhost", "https://open.douyin.com").TrimEnd('/'); }
         }
 
         public static void DyInit()
@@ -156,6 +157,8 @@ namespace ZaldaLin.Server
             {
                 return access_token;
             }
+            //首次启动时设置在首次下载后才到本地：取token前重读
+            DyInit();
             JObject jpost = new JObject();
             jpost["client_key"] = dySet.appid;
             jpost["client_secret"] = dySet.secret;

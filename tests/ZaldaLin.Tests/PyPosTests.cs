@@ -122,12 +122,15 @@ namespace ZaldaLin.Tests
             Assert.Equal(new[] { "1", "WXF" }, new[] { (string)r["ret"], (string)r["payway"] });
         }
 
+        // First start: Dy starts before the first download brings HQ's system settings (dy_appid, dy_secret, dy_poid).
         [Fact]
         public void DouyinCouponIsVerifiedOnce()
         {
-            File.WriteAllText(Path.Combine(Dir, "set", "dyet.txt"), "{\"appid\":\"dyapp0001\",\"secret\":\"dysecret0001\",\"poi_id\":\"7000000000000000001\"}");
+            File.Delete(Path.Combine(Dir, "set", "dyet.txt"));
             ConfigHelper.UpdateConfig("dyhost", hq.Url());
+            DbHelper.ExecuteSql("delete from hnerp_systemset where setname='sysset'");
             Dy.DyInit();
+            Sys.GetDownData(new DownTableInfo { tname = "hnerp_systemset" });
             JToken t = Api("douyin/dy_search_ticket", new { url = "102345678901" });
             Assert.Equal(200, (int)t["code"]);
             string code = (string)t["data"]["certificates"][0]["encrypted_code"];
