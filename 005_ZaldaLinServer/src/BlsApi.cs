@@ -1809,7 +1809,7 @@ namespace ZaldaLin.Server
             foreach (var p in listpay)
             {
                 var pl = listpy_paymode.FirstOrDefault(l => l.payed == p.paymode);
-                if (pl == null && p.paymode != "88" && p.paymode != "08")
+                if (p.paymode != "88" && p.paymode != "08")
                 {
                     pyPaymodeInfo py = new pyPaymodeInfo();
                     py.payway = pyPayWay(p.paymode, ref k);
@@ -1817,7 +1817,7 @@ namespace ZaldaLin.Server
                     py.rate = 1;
                     py.remark = p.remark;
                     py.payed = p.paymode;
-                    list.Add(py);
+                    list.Add(pl ?? py);
 					if (listpy_paymode.FirstOrDefault(l => l.payed == py.payed) == null)
                     {
 						listpy_paymode.Add(py);

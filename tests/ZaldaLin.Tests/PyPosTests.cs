@@ -6,9 +6,11 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using FenveRex.Core;
 using FenveRex.Entities;
 using FenveRex.Entities.Members;
+using FenveRex.Entities.pypos;
 using FenveRex.SQLiteDao;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -136,6 +138,20 @@ namespace ZaldaLin.Tests
             string code = (string)t["data"]["certificates"][0]["encrypted_code"];
             Assert.Equal(200, (int)Api("douyin/dy_verification", new { encrypted_codes = code })["code"]);
             Assert.Equal(400, (int)Api("douyin/dy_verification", new { encrypted_codes = code })["code"]);
+        }
+
+        // Pay ways go to the POS on every download, a mapped one with the name 胖柚收款机设置 gave it.
+        [Fact]
+        public void PayWaysGoOutAgainWithTheNameEditedInTheDialog()
+        {
+            File.Delete(Path.Combine(Dir, "set", "pypaymode.txt"));
+            Api("basicdata/of_down_payway", new { });
+            var f = new Form_pypos();
+            TestSetup.Run(f, "Form_pypos_Load");
+            ((List<pyPaymodeInfo>)TestSetup.Ctl<DataGridView>(f, "dataGridView1").DataSource).Single(p => p.payed == "01").payname = "人民币";
+            TestSetup.Run(f, "btn_ok_Click");
+            JToken cash = ((JArray)Api("basicdata/of_down_payway", new { })).Single(p => (string)p["payed"] == "01");
+            Assert.Equal(new[] { "RMB", "人民币" }, new[] { (string)cash["payway"], (string)cash["payname"] });
         }
 
         // A scale posts its new price by PLU to the store server: the local item and HQ's item take it.
