@@ -3293,7 +3293,7 @@ namespace ZaldaLin.Server
                 }
                 else
                 {
-                    lastId = p.idnum + ",";
+                    lastId += p.idnum + ",";
                 }
                 var listpay=listp.Where(py => py.idnum == p.idnum).ToList();
                 var listret = listr.Where(r => r.idnum == p.idnum).ToList();

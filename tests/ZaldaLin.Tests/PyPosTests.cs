@@ -154,6 +154,20 @@ namespace ZaldaLin.Tests
             Assert.Equal(new[] { "RMB", "人民币" }, new[] { (string)cash["payway"], (string)cash["payname"] });
         }
 
+        // Pay rows of two sales not together: each sale goes once into the day file.
+        [Fact]
+        public void SaleWithPayRowsApartIsWrittenOnce()
+        {
+            Directory.CreateDirectory(Path.Combine(Dir, "pydata"));
+            Directory.CreateDirectory(Path.Combine(Dir, "pydate"));
+            string t = "0007" + DateTime.Now.ToString("HHmmssfff"), a = t + "1", b = t + "2", now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            var pay = new[] { a, b, a }.Select(idnum => new { idnum, payway = "RMB", sellway = "A", payamt = 1m, saleamt = 1m, operdate = now, poscode = "0007", opercode = "001", vipcode = "" });
+            var sale = new[] { a, b }.Select(idnum => new { idnum, itemcode = "01020001", yprice = 1m, rprice = 1m, rqty = 2m, rmoney = 2m, sellway = "A", operdate = now, poscode = "0007", opercode = "001" });
+            Api("apipaysale/paysale", new { paydata = JsonConvert.SerializeObject(pay), saledata = JsonConvert.SerializeObject(sale) });
+            string[] day = File.ReadAllLines(Path.Combine(Dir, "pydate", "0007_" + DateTime.Now.ToString("yyyyMMdd") + ".txt"));
+            Assert.Equal(new[] { 1, 1 }, new[] { day.Count(l => l.Contains(a)), day.Count(l => l.Contains(b)) });
+        }
+
         // A scale posts its new price by PLU to the store server: the local item and HQ's item take it.
         [Fact]
         public void ScalePriceChangeReachesLocalGoodsAndHq()
