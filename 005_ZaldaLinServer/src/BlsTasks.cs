@@ -326,6 +326,7 @@ namespace ZaldaLin.Server
                     rowno = i++,
                     retailno = rr.idnum,
                     goodsno = goods.goodsno,
+                    name = goods.name,
                     gid = goods.gid,
                     deptno = goods.deptno,
                     classseq = 0,

@@ -167,7 +167,7 @@ namespace ZaldaLin.Tests
             BlsTasks.SaveToBelneDor();
             for (int i = 0; i < 100 && File.Exists(pushed); i++) Thread.Sleep(100);
             var order = JArray.Parse(File.ReadAllText(Path.Combine(hq.Data, "mcorder.json"))).Single(o => (string)o["FlowNo"] == idnum);
-            Assert.Equal(new[] { "uuid-9", "B09", "2.00", "01010001" }, new[] { (string)order["UUID"], (string)order["BoothNumber"], (string)order["TotalSum"], (string)order["items"][0]["CommodityNo"] });
+            Assert.Equal(new[] { "uuid-9", "B09", "2.00", "01010001", "矿泉水550ml" }, new[] { (string)order["UUID"], (string)order["BoothNumber"], (string)order["TotalSum"], (string)order["items"][0]["CommodityNo"], (string)order["items"][0]["CommodityName"] });
         }
 
         [Fact]
