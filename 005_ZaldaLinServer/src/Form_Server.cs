@@ -277,7 +277,7 @@ namespace ZaldaLin.Server
                             Process process = new Process();
                             
                             process.StartInfo.WorkingDirectory = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "autoweight";
-                            process.StartInfo.FileName = process.StartInfo.WorkingDirectory + @"\zaldalin.autoweight.exe";
+                            process.StartInfo.FileName = Path.Combine(process.StartInfo.WorkingDirectory, "zaldalin.autoweight.exe");
                             process.Start();
                         }
                     }
