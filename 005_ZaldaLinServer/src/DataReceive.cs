@@ -195,6 +195,15 @@ namespace ZaldaLin.Server
                     case "WzfQuery":
                         result = WzfQuery(jo);
                         break;
+                    case "SaveTempRetail":
+                        result = SaveTempRetail(jo);
+                        break;
+                    case "DeleteTempRetail":
+                        result = DeleteTempRetail(jo);
+                        break;
+                    case "SavePDData":
+                        result = SavePDData(jo);
+                        break;
                 }
             }
             catch (Exception ex)
@@ -469,6 +478,37 @@ namespace ZaldaLin.Server
             string possetFile = CurConfig.StartupPath + "\\set\\selfposset.txt";
             File.WriteAllText(possetFile, posset);
             return "{\"status\":\"1\",\"msg\":\"保存成功！\"}";
+        }
+
+        #endregion
+
+        #region 保存挂单、盘点数据
+
+        /// <summary>
+        /// 保存POS传来的行（key：行列表的参数名）
+        /// </summary>
+        private static string SaveRows<T>(JObject jo, string key)
+        {
+            BaseDao dao = new BaseDao();
+            foreach (T m in JsonConvert.DeserializeObject<List<T>>(jo[key].ToNullString()))
+                dao.Add(m);
+            return "{\"status\":\"1\"}";
+        }
+
+        private static string SaveTempRetail(JObject jo)
+        {
+            return SaveRows<TempRetailInfo>(jo, "retaildata");
+        }
+
+        private static string DeleteTempRetail(JObject jo)
+        {
+            new TempRetailDao().Delete(GlobalVar.mStore.storeid, jo["retailno"].ToNullString());
+            return "{\"status\":\"1\"}";
+        }
+
+        private static string SavePDData(JObject jo)
+        {
+            return SaveRows<ReceiptDetailInfo>(jo, "pddata");
         }
 
         #endregion

@@ -34,12 +34,13 @@ namespace ZaldaLin.Tests
         static WzfDataInfo Wzf(string no, bool refund) => new WzfDataInfo { shopid = 1, storeid = 1, posno = "0077", opid = "1", zfmode = "wx", authcode = "134567890123456789",
             out_trade_no = no, retailno = "00770001", scene = "bar", total_amt = 5.5m, isRefund = refund, inputdate = DateTime.Now, updatedate = DateTime.Now };
 
-        // A held sale of two lines kept by the store server for till posno.
+        // A held sale of two lines that till posno hands to the store server.
         static string Hold(string posno)
         {
             string no = posno + DateTime.Now.ToString("HHmmssfff");
-            new BaseDao().Add(new TempRetailInfo { retailno = no, rowno = 1, shopid = 1, storeid = 1, gid = 1, goodsno = "01010001", qty = 2, price = 2m, retailprice = 2m, amt = 4m, opid = 1, posno = posno, inputdate = DateTime.Now });
-            new BaseDao().Add(new TempRetailInfo { retailno = no, rowno = 2, shopid = 1, storeid = 1, gid = 2, goodsno = "01010002", qty = 1, price = 3.5m, retailprice = 3.5m, amt = 3.5m, opid = 1, posno = posno, inputdate = DateTime.Now });
+            Assert.True(LocalServer.SaveTempRetail(new[] {
+                new TempRetailInfo { retailno = no, rowno = 1, shopid = 1, storeid = 1, gid = 1, goodsno = "01010001", qty = 2, price = 2m, retailprice = 2m, amt = 4m, opid = 1, posno = posno, inputdate = DateTime.Now },
+                new TempRetailInfo { retailno = no, rowno = 2, shopid = 1, storeid = 1, gid = 2, goodsno = "01010002", qty = 1, price = 3.5m, retailprice = 3.5m, amt = 3.5m, opid = 1, posno = posno, inputdate = DateTime.Now } }));
             return no;
         }
 
@@ -71,23 +72,26 @@ namespace ZaldaLin.Tests
             Assert.Equal(0, LocalServer.GetTempRetail("NONE" + no).Tables[0].Rows.Count);
         }
 
-        // One summary row per held sale of the till; a weighed sale after a whole-numbered one keeps its fraction.
+        // One summary row per held sale of the till; a weighed sale after a whole-numbered one keeps its fraction;
+        // a held sale taken back is gone, the other stays.
         [Fact]
         public void TempSumData_TotalsPerHeldSaleOfThePos()
         {
             string no = Hold("0072");
-            new BaseDao().Add(new TempRetailInfo { retailno = no + "1", rowno = 1, shopid = 1, storeid = 1, gid = 1, goodsno = "01010001", qty = 0.5m, price = 2m, retailprice = 2m, amt = 1m, opid = 1, posno = "0072", inputdate = DateTime.Now });
+            Assert.True(LocalServer.SaveTempRetail(new[] { new TempRetailInfo { retailno = no + "1", rowno = 1, shopid = 1, storeid = 1, gid = 1, goodsno = "01010001", qty = 0.5m, price = 2m, retailprice = 2m, amt = 1m, opid = 1, posno = "0072", inputdate = DateTime.Now } }));
             DataRow[] rs = LocalServer.GetTempSumData("0072").Tables[0].Rows.Cast<DataRow>().Where(x => x["retailno"].ToString().StartsWith(no)).ToArray();
             Assert.Equal(new[] { 7.5m, 3m, 1m, 0.5m }, new[] { rs[0]["amt"].ToDecimal(), rs[0]["qty"].ToDecimal(), rs[1]["amt"].ToDecimal(), rs[1]["qty"].ToDecimal() });
             Assert.Equal("管理员", rs[0]["opname"].ToString());
+            Assert.True(LocalServer.DeleteTempRetail(no));
+            Assert.Equal(new[] { no + "1" }, LocalServer.GetTempSumData("0072").Tables[0].Rows.Cast<DataRow>().Select(x => x["retailno"].ToString()).Where(x => x.StartsWith(no)));
         }
 
         [Fact]
         public void PDData_CountedLinesOfTheWhere()
         {
             string no = "PD" + DateTime.Now.ToString("HHmmssfff");
-            new BaseDao().Add(new ReceiptDetailInfo { receiptno = no, receiptid = 1, rowno = 1, shopid = 1, gid = 1, goodsno = "01010001", qty = 12, acctqty = 10 });
-            new BaseDao().Add(new ReceiptDetailInfo { receiptno = no, receiptid = 1, rowno = 2, shopid = 1, gid = 2, goodsno = "01010002", qty = 5, acctqty = 6 });
+            Assert.True(LocalServer.SavePDData(new[] { new ReceiptDetailInfo { receiptno = no, receiptid = 1, rowno = 1, shopid = 1, gid = 1, goodsno = "01010001", qty = 12, acctqty = 10 },
+                new ReceiptDetailInfo { receiptno = no, receiptid = 1, rowno = 2, shopid = 1, gid = 2, goodsno = "01010002", qty = 5, acctqty = 6 } }));
             DataTable dt = LocalServer.GetPDData("receiptno='" + no + "'");
             Assert.Equal(new[] { 12m, 5m }, dt.Rows.Cast<DataRow>().OrderBy(r => r["rowno"].ToInt()).Select(r => r["qty"].ToDecimal()));
             Assert.Equal(0, LocalServer.GetPDData("receiptno='NONE'").Rows.Count);
