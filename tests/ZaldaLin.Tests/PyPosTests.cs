@@ -154,6 +154,15 @@ namespace ZaldaLin.Tests
             Assert.Equal(new[] { "RMB", "人民币" }, new[] { (string)cash["payway"], (string)cash["payname"] });
         }
 
+        // The store's POS registrations at HQ, under the branch the POS asks for.
+        [Fact]
+        public void PosInfoListsTheStoresRegistrations()
+        {
+            var pos = (JArray)Api("basicdata/of_down_posinfo", new { branchcode = "01" });
+            Assert.Equal(new[] { "0001", "0002" }, pos.Select(p => (string)p["poscode"]).OrderBy(p => p));
+            Assert.All(pos, p => Assert.Equal("01", (string)p["branchcode"]));
+        }
+
         // Pay rows of two sales not together: each sale goes once into the day file.
         [Fact]
         public void SaleWithPayRowsApartIsWrittenOnce()

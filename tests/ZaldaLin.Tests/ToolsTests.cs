@@ -1,9 +1,11 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using FenveRex.Core;
 using FenveRex.Entities;
+using FenveRex.SQLiteDao;
 using Newtonsoft.Json;
 using Xunit;
 using ZaldaLin.DataAccess;
@@ -52,7 +54,8 @@ namespace ZaldaLin.Tests
         // Per system: its radio button, the source's top category (its child is cat+"01") and consignment
         // vendor, goods kept under their source nos, the item given a new no ("no=name"), an extra barcode,
         // the goods that becomes a pack ("" where the system has no such box). One export with every box the
-        // system offers ticked: the store server downloads the new goods before the barcodes and packs.
+        // system offers ticked: the store server downloads the new goods before the barcodes and packs, and a
+        // pack's contents with it.
         [Theory]
         [InlineData("radioButton_km", "KMZY", "11", "K01", "1101001,1101002", "", "6911000000099", "11010001")]
         [InlineData("radioButton_zbw", "ZBW", "12", "Z01", "1201001,1201002", "120100301=智百威零食组合", "6912000000097", "120100301")]
@@ -82,7 +85,13 @@ namespace ZaldaLin.Tests
             Assert.All(nos, no => Assert.True(Info.Exists("goods", no), no));
             if (renumbered != "") Assert.Equal(renumbered.Split('=')[1], Info.GetModelByNo<GoodsInfo>("goods", renumbered.Split('=')[0]).name);
             if (bar != "") Assert.True(Info.BarExists(0, bar));
-            if (pack != "") Assert.Equal("1", Info.GetModelByNo<GoodsInfo>("goods", pack).goodstype);
+            if (pack == "") return;
+            Assert.Equal("1", Info.GetModelByNo<GoodsInfo>("goods", pack).goodstype);
+            // The store's download carries the pack's contents: another of the exported goods, a quantity of it.
+            GoodsInfo stored = null;
+            Assert.True(WaitFor(() => (stored = new GoodsDao().GetByNo<GoodsInfo>(pack)) != null && stored.subgid > 0), pack);
+            Assert.Contains(stored.subgid, nos.Where(no => no != pack).Select(no => Info.GetModelByNo<GoodsInfo>("goods", no).gid));
+            Assert.True(stored.subqty > 0);
         }
 
         // 连接测试 on a database the source server does not have: no success, 一键导出 stays off, Tools goes on.

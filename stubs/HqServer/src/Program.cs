@@ -329,6 +329,9 @@ namespace HqServer
                 SubGoods((int)Store.Get(pack, "gid"), new List<JObject> { new JObject { ["shopid"] = p["shopid"], ["gid"] = Store.Get(sub, "gid"),
                     ["rgoodsno"] = Store.Str(pack, "goodsno"), ["goodsno"] = Store.Str(sub, "goodsno"), ["qty"] = Convert.ToDecimal(dr["subqty"]) } });
                 Store.Set(pack, "goodstype", dr["goodstype"].ToString());
+                // The store reads a pack's contents from its goods row (subgid, subqty).
+                Store.Set(pack, "subgid", Store.Get(sub, "gid"));
+                Store.Set(pack, "subqty", Convert.ToDecimal(dr["subqty"]));
                 db.Write("hnerp_goods", goods, pack);
             }
             db.Notify("goods");
