@@ -39,7 +39,7 @@ namespace ZaldaLin.AutoWeight
                 }
 
                 // This is a comma-terminated list of vendor ids; empty means all vendors. An id
-                // matches when the id plus a comma occurs in the text, so "12,34," admits vendor
+                // matches when it occurs as a whole entry of the list, so "12,34," admits vendor
                 // 34.
                 string vendors = ObjectExtends.ToNullString(drweight["vendors"]);//供应商
 
@@ -78,7 +78,7 @@ namespace ZaldaLin.AutoWeight
                             {
                                 // Goods outside the vendor filter, and scale rows with no matching
                                 // good, are not judged.
-                                if (vendors.Length <= 0 || vendors.IndexOf(dr[0]["vendorid"].ToString() + ",") >= 0)
+                                if (vendors.Length <= 0 || ("," + vendors).IndexOf("," + dr[0]["vendorid"].ToString() + ",") >= 0)
                                 {
                                     if (ObjectExtends.ToDecimal(dr[0]["retailprice"]) != retailprice)
                                     {
@@ -134,7 +134,7 @@ namespace ZaldaLin.AutoWeight
                 {
                     continue;
                 }
-                if (vendors.Length > 0 && vendors.IndexOf(dtgoods.Rows[i]["vendorid"].ToString() + ",") < 0)
+                if (vendors.Length > 0 && ("," + vendors).IndexOf("," + dtgoods.Rows[i]["vendorid"].ToString() + ",") < 0)
                 {
                     continue;
                 }
