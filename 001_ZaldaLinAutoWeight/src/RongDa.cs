@@ -103,6 +103,7 @@ namespace ZaldaLin.AutoWeight
                         DataRow dataRow;
 
                         int j = 0;
+                        bool transferFailed = false;
                         while (j < dtgoods.Rows.Count)
                         {
                             // Fills up to four slots from the goods table, stopping early when the
@@ -145,9 +146,14 @@ namespace ZaldaLin.AutoWeight
                                     break;
                             }
                             iResult = rtscaleTransferPLUCluster(RongDaPLUArray);
+                            if (iResult < 0)
+                            {
+                                transferFailed = true;
+                                break;
+                            }
                         }
                         iResult = rtscaleDisConnectEx(strIP);
-                        dtweight.Rows[k]["result"] = "下传成功";
+                        dtweight.Rows[k]["result"] = transferFailed ? "下传失败！" : "下传成功";
                     }
                 } 
             }
