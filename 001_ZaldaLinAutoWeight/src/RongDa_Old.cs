@@ -213,7 +213,13 @@ namespace ZaldaLin.AutoWeight
                         }
                     }
 
-                    rtscaleTransferPLUCluster(gPLU);
+                    iFlag = rtscaleTransferPLUCluster(gPLU);
+                    if (iFlag < 0)
+                    {
+                        rtscaleDisConnectEx(ip);
+                        drweight["result"] = "下传失败！";
+                        return;
+                    }
                 }
 
                 // Reached only when every cluster call returns. An exception skips the disconnect
