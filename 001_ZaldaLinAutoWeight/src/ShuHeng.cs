@@ -80,7 +80,7 @@ namespace ZaldaLin.AutoWeight
                         {
                             // A line ending right after the IP with no text following it counts as
                             // success.
-                            if (strs.Length > 1) {
+                            if (strs.Length > 1 && strs[1].Length > 0) {
                                 drs[0]["result"] = strs[1];
                             }else{
                                 drs[0]["result"] = "下传成功！";
