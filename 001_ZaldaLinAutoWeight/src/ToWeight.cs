@@ -114,7 +114,7 @@ namespace ZaldaLin.AutoWeight
             {
                 // The vendor list must have a comma after each id: with "12,35," the id 12
                 // matches, but 35 does not match in "12,35".
-                if (vendors.Length > 0 && vendors.IndexOf(dtgoods.Rows[i]["vendorid"].ToString() + ",")<0)
+                if (vendors.Length > 0 && ("," + vendors).IndexOf("," + dtgoods.Rows[i]["vendorid"].ToString() + ",")<0)
                     continue;
 
                 DataRow dr = dtgoods.Rows[i] ;

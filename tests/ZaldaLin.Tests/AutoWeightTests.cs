@@ -111,6 +111,9 @@ namespace ZaldaLin.Tests
             Send("托利多|7,");
             Assert.Contains("苹果", Kept("tuoliduo-127.0.0.1-1"));
             Assert.DoesNotContain("香蕉", Kept("tuoliduo-127.0.0.1-1"));
+            // vendor 18 ends in 8, but vendor 8 is not in the list
+            Send("托利多|7,18,");
+            Assert.DoesNotContain("香蕉", Kept("tuoliduo-127.0.0.1-1"));
         }
 
         [Fact]
