@@ -78,9 +78,9 @@ namespace ZaldaLin.AutoWeight
                     // Commits the result edits so that the table shows no pending changes.
                     dtweight.AcceptChanges();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    Log.Error("ExportToTuoLiDuo", ex.Message + ex.StackTrace);
                 }
             }
             catch (Exception ex)
