@@ -151,9 +151,8 @@ namespace ZaldaLin.DataAccess
 
         public static GoodsInfo GetGoods(int gid)
         {
-            // Reads through infotype "storegoods" although the result is GoodsInfo;
-            // GetGoods(string) reads "goods".
-            GoodsInfo m = GetModelById<GoodsInfo>("storegoods", gid);
+            // Reads through infotype "goods", as GetGoods(string) does.
+            GoodsInfo m = GetModelById<GoodsInfo>("goods", gid);
             return m;
         }
 
