@@ -702,14 +702,24 @@ namespace ZaldaLin.DataAccess
         {
             System.Data.DataTable TempTable;
             int TempCount;
-            DataTable dt = LocalServer.GetListByPage("goods", strWhere, 1, out TempCount).Tables[0];
+            DataSet ds = LocalServer.GetListByPage("goods", strWhere, 1, out TempCount);
+            if (ds == null)
+            {
+                return null;
+            }
+            DataTable dt = ds.Tables[0];
             TempTable = dt.Copy();
             if (TempCount > 1)
             {
                 for (int i = 2; i < TempCount; i++)
                 {
                     dt = null;
-                    dt = LocalServer.GetListByPage("goods", strWhere, i, out TempCount).Tables[0];
+                    ds = LocalServer.GetListByPage("goods", strWhere, i, out TempCount);
+                    if (ds == null)
+                    {
+                        return null;
+                    }
+                    dt = ds.Tables[0];
                     TempTable.Merge(dt);
                 }
             }
@@ -1702,6 +1712,8 @@ namespace ZaldaLin.DataAccess
         public static bool DownFile(string filename,string updatetype)
         {
             WebResponse response = null;
+            Stream stmResponse1 = null;
+            Stream stmLocal = null;
             long getLength;
             bool res = false;
             try
@@ -1721,8 +1733,8 @@ namespace ZaldaLin.DataAccess
                 long contentLength = response.ContentLength;
                 getLength = 0; //已经下载的长度
 
-                Stream stmResponse1 = (Stream)response.GetResponseStream();
-                Stream stmLocal = (Stream)new FileStream(targetFilename, FileMode.Create);
+                stmResponse1 = (Stream)response.GetResponseStream();
+                stmLocal = (Stream)new FileStream(targetFilename, FileMode.Create);
                 byte[] bytes = new byte[1024 * 10];
                 int localLength = stmResponse1.Read(bytes, 0, bytes.Length);
                 while (localLength > 0)
@@ -1748,6 +1760,14 @@ namespace ZaldaLin.DataAccess
             }
             finally
             {
+                if (stmLocal != null)
+                {
+                    stmLocal.Close();
+                }
+                if (stmResponse1 != null)
+                {
+                    stmResponse1.Close();
+                }
                 if (response != null)
                 {
                     response.Close();
