@@ -561,9 +561,9 @@ X509Chain chain, SslPolicyErrors error)
         {
             if (string.IsNullOrEmpty(ServerHttp.iisHeader) && string.IsNullOrEmpty(ServerHttp.iisCard_Header))
                 return "";
-            if (url.ToLower().StartsWith(ServerHttp.ShopHost))
+            if (url.StartsWith(ServerHttp.ShopHost, StringComparison.OrdinalIgnoreCase))
                 return ServerHttp.iisHeader;
-            else if (url.ToLower().StartsWith(ServerHttp.CardHost))
+            else if (url.StartsWith(ServerHttp.CardHost, StringComparison.OrdinalIgnoreCase))
                 return ServerHttp.iisCard_Header;
             else
                 return "";
@@ -837,6 +837,7 @@ X509Chain chain, SslPolicyErrors error)
                         val = val.Replace("\x01", "\\\"");
                         val = val.Replace("\x02", "\\{");
                         val = val.Replace("\x03", "\\}");
+                        val = val.Replace("\x04", "\\");
 
                         result[key] = val;
                     }
@@ -896,7 +897,7 @@ X509Chain chain, SslPolicyErrors error)
             json = json.Trim();
             //为方便解析，将转意串替换为控制字符，以适应递归解析
 
-            json = json.Replace("\\\\", "\\");
+            json = json.Replace("\\\\", "\x04");
             json = json.Replace("\\\"", "\x01");
             json = json.Replace("\\{", "\x02");
             json = json.Replace("\\}", "\x03");
