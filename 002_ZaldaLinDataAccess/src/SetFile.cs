@@ -29,11 +29,12 @@ namespace ZaldaLin.DataAccess
                 var path = CurConfig.StartupPath + "\\set\\conset.xml";
                 // The stream is opened with FileMode.Open, so a missing file throws and the method
                 // returns null.
-                var fs = new FileStream(path, FileMode.Open);
-                ds.ReadXml(fs);
-                // If ReadXml throws, Close is skipped and the file handle stays open until it is
-                // collected.
-                fs.Close();
+                using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    ds.ReadXml(fs);
+                    // If ReadXml throws, the using block still closes the file handle.
+                    fs.Close();
+                }
                 var list = DataHelper.DataTableToList<ConSetInfo>(ds);
                 // Names are compared case-insensitively. A row with a null conname throws, and the
                 // whole call returns null.
@@ -54,9 +55,11 @@ namespace ZaldaLin.DataAccess
             {
                 //加载ds路径下的xml文件，并将其内容存放到ds变量中
                 var path = CurConfig.StartupPath + "\\set\\gridset.xml";
-                var fs = new FileStream(path, FileMode.Open);
-                ds.ReadXml(fs);
-                fs.Close();
+                using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    ds.ReadXml(fs);
+                    fs.Close();
+                }
                 var list = DataHelper.DataTableToList<GridSetInfo>(ds);
                 // Same filtering as GetConList, on formname. An empty list means the file has no
                 // rows for this form.
@@ -80,9 +83,11 @@ namespace ZaldaLin.DataAccess
             {
                 //加载ds路径下的xml文件，并将其内容存放到ds变量中
                 var path = CurConfig.StartupPath + "\\set\\querycols.xml";
-                var fs = new FileStream(path, FileMode.Open);
-                ds.ReadXml(fs);
-                fs.Close();
+                using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    ds.ReadXml(fs);
+                    fs.Close();
+                }
                 var list = DataHelper.DataTableToList<QueryColsInfo>(ds);
                 // Keeps only the rows whose qname matches, ignoring case.
                 list = list.Where(qq => qq.qname.ToLower() == qname.ToLower()).ToList();
@@ -106,9 +111,11 @@ namespace ZaldaLin.DataAccess
             try
             {
                 //访问xml文件
-                var fs = new FileStream(path, FileMode.Open);
-                ds.ReadXml(fs);
-                fs.Close();
+                using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    ds.ReadXml(fs);
+                    fs.Close();
+                }
                 var list = DataHelper.DataTableToList<QueryInfo>(ds);
                 // Only the first matching row is used. If there is none, the result is null, the
                 // same as when the read fails.
