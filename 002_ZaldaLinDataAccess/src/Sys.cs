@@ -31,7 +31,13 @@ namespace ZaldaLin.DataAccess
                 {
                      tmpstr = tmpstr.Substring(7);
                 }
-                int port = 80;
+                else if (tmpstr.StartsWith("https://"))
+                {
+                     tmpstr = tmpstr.Substring(8);
+                }
+                int sindex = tmpstr.IndexOf("/");
+                if (sindex >= 0) tmpstr = tmpstr.Substring(0, sindex);
+                int port = ShopHost.StartsWith("https://") ? 443 : 80;
                 int pindex = tmpstr.IndexOf(":");
                 if (pindex > 0)
                 {
@@ -630,7 +636,7 @@ namespace ZaldaLin.DataAccess
                         if (GetData(paras, "GetDownData", SysUrl, out ja))
                         {
                             ja["tname"] = m.tname;
-                            SaveDownTxt("goods", ja, 0);
+                            SaveDownTxt("goods", ja, i);
                             DownLoad<GoodsInfo>(ja["Data"].ToNullString());
                             if (ja["maxtime"].ToLong() > maxtime) maxtime = ja["maxtime"].ToLong();
                         }
