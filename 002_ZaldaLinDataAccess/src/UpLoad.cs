@@ -54,10 +54,9 @@ namespace ZaldaLin.DataAccess
                 {
                     picFileName = picFileName.Remove(picFileName.Length - 1);
                 }
-                // The result of the record update is not checked, so true here only means the file
-                // itself was uploaded.
-                UpdateReceiptPicName(receiptid, pictype, picFileName);
-                return true;
+                // The result reflects the record update, so true means the file was uploaded and
+                // the receipt record was updated.
+                return UpdateReceiptPicName(receiptid, pictype, picFileName);
             }
             return false ;
         }
@@ -168,16 +167,18 @@ namespace ZaldaLin.DataAccess
             }
             // The parts must be written in this order: boundary, part header, image bytes, closing
             // boundary.
-            Stream memStream = request.GetRequestStream();
-            //发送数据
-            memStream.Write(itemBoundaryBytes, 0, itemBoundaryBytes.Length);
-            memStream.Write(postHeaderBytes, 0, postHeaderBytes.Length);
-            memStream.Write(bs, 0, bs.Length);
+            using (Stream memStream = request.GetRequestStream())
+            {
+                //发送数据
+                memStream.Write(itemBoundaryBytes, 0, itemBoundaryBytes.Length);
+                memStream.Write(postHeaderBytes, 0, postHeaderBytes.Length);
+                memStream.Write(bs, 0, bs.Length);
 
-            memStream.Write(endBoundaryBytes, 0, endBoundaryBytes.Length);
-            // The request stream must be closed before GetResponse, which completes the request
-            // body.
-            memStream.Close();
+                memStream.Write(endBoundaryBytes, 0, endBoundaryBytes.Length);
+                // The request stream must be closed before GetResponse, which completes the request
+                // body.
+                memStream.Close();
+            }
             //读取响应返回信息
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
             Stream stream = response.GetResponseStream();
