@@ -94,6 +94,7 @@ namespace FenveRex.SQLiteDao
         { 
             // A null or empty list does nothing, and the sync mark is not moved.
             var sql = new List<string>();
+            var logList = new List<DeleteDataInfo>();
             if (delList != null && delList.Count > 0)
             {
                 try
@@ -169,19 +170,11 @@ namespace FenveRex.SQLiteDao
                                 o.remark = o.keyid.ToString();
                                 break;
                         }
-                        // The log row is inserted on its own, outside the delete transaction, so
-                        // it stays even if that transaction later fails.
+                        // The log row is inserted on its own, only after the delete transaction
+                        // has committed.
                         if (isExeist)
                         {
-                            try
-                            {
-                                Add(o);
-                            }
-                            catch (Exception ex)
-                            {
-                                // A failed log insert does not stop the delete of this row.
-                                Log.Error("deldata", ex.Message + ex.StackTrace);
-                            }
+                            logList.Add(o);
                         }
                         sql.Add(GetDelSql(o.tname,o.keyid));
                         #region 删除货品时，删除其条码
@@ -196,6 +189,18 @@ namespace FenveRex.SQLiteDao
                     // All deletes commit together. An exception jumps to the catch, so the sync
                     // mark below only moves after a successful commit.
                     DbHelper.ExecuteSqlTran(sql);
+                    foreach (var o in logList)
+                    {
+                        try
+                        {
+                            Add(o);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A failed log insert does not undo the delete of this row.
+                            Log.Error("deldata", ex.Message + ex.StackTrace);
+                        }
+                    }
                     // A maxtime of 0 or less leaves the sync mark unchanged.
                     if (maxtime > 0)
                     {
