@@ -149,6 +149,7 @@ namespace FenveRex.SQLiteDao
             // table's download mark. A null or empty list does nothing and leaves the mark as it
             // is.
             var sql = new List<string>();
+            var logged = new List<DeleteDataInfo>();
             //需要删除记录数不为0时
             if (delList != null && delList.Count > 0)
             {
@@ -161,7 +162,8 @@ namespace FenveRex.SQLiteDao
                     {
                         // A pair that is already logged is skipped entirely, so it is neither
                         // logged nor deleted again.
-                        if (isExist(info.tname, info.keyid)) continue;
+                        if (HaveDelDataTable && (isExist(info.tname, info.keyid)
+                            || logged.Any(x => x.tname == info.tname && x.keyid == info.keyid))) continue;
                         // Add writes this one value into both deldate and deltime.
                         info.deltime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         //取得对应表的编码名称
@@ -246,16 +248,8 @@ namespace FenveRex.SQLiteDao
                         //插入删除日志表
                         if (HaveDelDataTable)
                         {
-                            // A failed log insert is only written to the error log; the row is
-                            // still deleted.
-                            try
-                            {
-                                Add(info);
-                            }
-                            catch (Exception ex)
-                            {
-                                Log.Error("deldata", ex.Message + ex.StackTrace);
-                            }
+                            // Logged only after the deletes below have succeeded.
+                            logged.Add(info);
                         }
                         //根据日志进行在线对应表数据的删除
                         sql.Add(GetDelSql(info.tname, info.keyid));
@@ -270,6 +264,19 @@ namespace FenveRex.SQLiteDao
                     // If the transaction throws, the download mark below is not advanced, and the
                     // outer catch logs the error.
                     DbHelper.ExecuteSqlTran(sql);
+                    foreach (var info in logged)
+                    {
+                        // A failed log insert is only written to the error log; the row is
+                        // still deleted.
+                        try
+                        {
+                            Add(info);
+                        }
+                        catch (Exception ex)
+                        {
+                            Log.Error("deldata", ex.Message + ex.StackTrace);
+                        }
+                    }
                     // A maxtime of 0 or less leaves the mark unchanged.
                     if (maxtime > 0)
                     {
