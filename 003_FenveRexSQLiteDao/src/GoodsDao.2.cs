@@ -584,7 +584,7 @@ namespace FenveRex.SQLiteDao
                     countSql += "  and " + strWhere;
                 }
                 int count = DbHelper.GetSingle(countSql).ToInt();
-                pagecount = count / pageSize + 1;
+                pagecount = (count + pageSize - 1) / pageSize;
             }
             
             string sql = "select *,case when retailprice>0 then " +
