@@ -58,14 +58,18 @@ namespace FenveRex.SQLiteDao
         public bool BatchDel(string gids)
         {
             string[] gidArr = gids.Split(',');
+            bool result = true;
             if (gidArr.Length > 0)
             {
                 foreach (string gid in gidArr)
                 {
-                    Delete<GoodsInfo>(gid.ToInt());
+                    if (!Delete(gid.ToInt()))
+                    {
+                        result = false;
+                    }
                 }
             }
-            return true;
+            return result;
         }
 
         public DmDataInfo GetCatDis(IList<DmDataInfo> list, string catno, int gid)
@@ -663,7 +667,7 @@ namespace FenveRex.SQLiteDao
                     sqlCount += "  and " + strWhere;
                 }
                 var c = DbHelper.GetSingle(sqlCount).ToInt();
-                pagecount = c / pageSize + 1;
+                pagecount = (c + pageSize - 1) / pageSize;
             }
 
             string strSql = "select *,case when retailprice>0 then  round(round(retailprice - lastprice,2)/retailprice,5) else 0.00 end as pprofit,round(lastprice * packratio,2) packprice from hnerp_goods  where 1=1 ";
