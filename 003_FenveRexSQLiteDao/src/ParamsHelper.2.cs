@@ -34,35 +34,43 @@ namespace FenveRex.SQLiteDao
                         if (o != DBNull.Value)
                         {
                             //根据属性类型赋值
-                            switch (p.PropertyType.Name)
+                            try
                             {
-                                case "String":
-                                    p.SetValue(t, o, null);
-                                    break;
+                                switch (p.PropertyType.Name)
+                                {
+                                    case "String":
+                                        p.SetValue(t, o, null);
+                                        break;
 
-                                case "Int16":
-                                    p.SetValue(t, short.Parse(o.ToString()), null);
-                                    break;
+                                    case "Int16":
+                                        p.SetValue(t, short.Parse(o.ToString()), null);
+                                        break;
 
-                                case "Int32":
-                                    p.SetValue(t, int.Parse(o.ToString()), null);
-                                    break;
+                                    case "Int32":
+                                        p.SetValue(t, int.Parse(o.ToString()), null);
+                                        break;
 
-                                case "Decimal":
-                                    p.SetValue(t, decimal.Parse(o.ToString()), null);
-                                    break;
+                                    case "Decimal":
+                                        p.SetValue(t, decimal.Parse(o.ToString()), null);
+                                        break;
 
-                                case "Boolean":
-                                    //0,代表false,1,代表true,处理类型转换问题
-                                    if (o.ToString() == "1")
-                                    {
-                                        p.SetValue(t, true, null);
-                                    }
-                                    else
-                                    {
-                                        p.SetValue(t, false, null);
-                                    }
-                                    break;
+                                    case "Boolean":
+                                        //0,代表false,1,代表true,处理类型转换问题
+                                        if (o.ToString() == "1")
+                                        {
+                                            p.SetValue(t, true, null);
+                                        }
+                                        else
+                                        {
+                                            p.SetValue(t, false, null);
+                                        }
+                                        break;
+                                }
+                            }
+                            catch (FormatException)
+                            {
+                                //值格式错误时该属性保留默认值
+                                System.Diagnostics.Trace.TraceWarning("Invalid value for parameter {0}.{1}: {2}", section, temp, o);
                             }
                         }
                     }
