@@ -28,6 +28,8 @@ namespace FenveRex.SQLiteDao
                                     p.SetValue(instance, value, null);
                                     break;
                                 case "Int16":
+                                    p.SetValue(instance, short.Parse(value.ToString()), null);
+                                    break;
                                 case "Int32":
                                     p.SetValue(instance, int.Parse(value.ToString()), null);
                                     break;
