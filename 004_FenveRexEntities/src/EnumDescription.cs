@@ -42,7 +42,7 @@ namespace FenveRex.Entities
         {
             bool returnState = false;
             FieldInfo[] filedInfodescription = typeof(TEnum).GetFields();
-            for (int i = 1; i < filedInfodescription.Length - 1; i++)
+            for (int i = 1; i < filedInfodescription.Length; i++)
             {
                 // Each field scanned must carry a Description attribute, or indexing [0] throws.
                 DescriptionAttribute abc = filedInfodescription[i].GetCustomAttributes(typeof(DescriptionAttribute), false)[0] as DescriptionAttribute;
