@@ -81,9 +81,10 @@ namespace FenveRex.Entities
             }
             set
             {
-                // Stores the value only in _catset, so setting this does not change catset or what
-                // the getter returns.
+                // Stores the value in _catset and writes it to catset as JSON, so the getter
+                // returns it.
                 this._catset = value;
+                this.catset = value == null ? null : JsonConvert.SerializeObject(value);
             }
         }
 
@@ -131,9 +132,8 @@ namespace FenveRex.Entities
             }
             set
             {
-                // The setter always stores true, so isadjusttask can never be turned off through
-                // this property.
-                this._isadjusttask = true;
+                // The setter stores the assigned value.
+                this._isadjusttask = value;
             }
         }
 
