@@ -363,7 +363,7 @@ namespace FenveRex.Entities
                 else
                return Newtonsoft.Json.JsonConvert.DeserializeObject<CatSetInfo>(catset);
             }
-            set { _catset = value; }
+            set { _catset = value; catset = Newtonsoft.Json.JsonConvert.SerializeObject(value); }
         }
 
     }
