@@ -1,7 +1,7 @@
 /*
  * Describes one store row, keyed by an auto-incremented storeid, with storeno marked as a unique
  * number and shopid an int like the shopid on ShopInfo. Two groups of settings live in the row as
- * raw JSON text, zfset and ShoppingSet. The read-only views zfEntity and storeSet turn that text
+ * raw JSON text, zfset and ShoppingSet. The views zfEntity and storeSet turn that text
  * into StoreZFSet and StoreShoppingSet objects each time they are read. Both views carry
  * JsonIgnore, so when Json.NET serializes a store it writes only the raw strings.
  */
@@ -83,7 +83,7 @@ namespace FenveRex.Entities
                     return null;
                 return JsonConvert.DeserializeObject<StoreZFSet>(zfset);
             }
-            set { _zfEntity = value; }
+            set { zfset = value == null ? null : JsonConvert.SerializeObject(value); }
         }
 
         /// <summary>
