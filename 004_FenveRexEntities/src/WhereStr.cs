@@ -47,6 +47,16 @@ namespace FenveRex.Entities
 
         }//方法
 
+        private static string CheckNum(string value, string op)
+        {
+            string lop = op.ToLower();
+            if (lop == "in" || lop == "not in") return value;
+            decimal d;
+            if (!decimal.TryParse(value.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                throw new ArgumentException("数值条件格式不正确: " + value);
+            return value;
+        }
+
         public static string GetWhereStr(IList<ConSetInfo> conlist)
         {
             StringBuilder wherestr = new StringBuilder();
@@ -62,7 +72,7 @@ namespace FenveRex.Entities
                     string colvalue = info.colvalue;
                     if (!string.IsNullOrEmpty(colvalue))
                     {
-                        if (info.conop != "in" && info.conop != "not in")
+                        if (info.conop.ToLower() != "in" && info.conop.ToLower() != "not in")
                         {
                             colvalue = colvalue.Replace("'", "");
                             colvalue = colvalue.Replace("\"", "");
@@ -80,7 +90,7 @@ namespace FenveRex.Entities
                                     string[] numops = info.conop.Split(',');
                                     if (numnames.Length < 2 || numops.Length < 2)
                                     {
-                                        wherestr.Append(" and " + info.dbname + " " + info.conop + " " + colvalue + " ");
+                                        wherestr.Append(" and " + info.dbname + " " + info.conop + " " + CheckNum(colvalue, info.conop) + " ");
                                     }
                                     else
                                     {
@@ -108,7 +118,7 @@ namespace FenveRex.Entities
                                 dt = DateTime.Parse(info.colvalue);
                                 switch (info.conop)
                                 {
-                                    case "<":
+                                    case "<": if (info.dbname != "params") wherestr.Append(" and " + info.dbname + "<'" + dt.ToString("yyyy-MM-dd") + "'"); break;
                                     case "<=": if (info.dbname != "params") wherestr.Append(" and " + info.dbname + "<'" + dt.AddDays(1).ToString("yyyy-MM-dd") + "'"); break;
                                     case ">=": if (info.dbname != "params") wherestr.Append(" and " + info.dbname + info.conop + "'" + dt.ToString("yyyy-MM-dd") + "'"); break;
                                     case "=": if (info.dbname != "params") wherestr.Append(" and " + info.dbname + "='" + dt.ToString("yyyy-MM-dd") + "'"); break;
@@ -212,7 +222,7 @@ namespace FenveRex.Entities
                     string colvalue = info.colvalue;
                     if (!string.IsNullOrEmpty(colvalue))
                     {
-                        if (info.conop != "in" && info.conop != "not in")
+                        if (info.conop.ToLower() != "in" && info.conop.ToLower() != "not in")
                         {
                             colvalue = colvalue.Replace("'", "");
                             colvalue = colvalue.Replace("\"", "");
@@ -230,7 +240,7 @@ namespace FenveRex.Entities
                                     string[] numops = info.conop.Split(',');
                                     if (numnames.Length < 2 || numops.Length < 2)
                                     {
-                                        wherestr.Append(" and " + info.dbname + " " + info.conop + " " + colvalue + " ");
+                                        wherestr.Append(" and " + info.dbname + " " + info.conop + " " + CheckNum(colvalue, info.conop) + " ");
                                     }
                                     else
                                     {
