@@ -21,11 +21,14 @@ namespace ZaldaLin.Server
         static CancellationTokenSource cts;
         static CancellationToken token;
         /// <summary>
-        /// These queues are plain Queue instances shared by the timer thread and the save task
-        /// without locks.
+        /// These queues are plain Queue instances shared by the timer thread and the save task.
+        /// quRetail is guarded by quLock; quPosLog is shared without locks.
         /// </summary>
         static Queue<pyRetailData> quRetail = new Queue<pyRetailData>();
         static Queue<pyAbnormal> quPosLog = new Queue<pyAbnormal>();
+        static readonly object quLock = new object();
+        static volatile bool retailBusy;
+        static int pushRunning;
         static System.Timers.Timer timer = new System.Timers.Timer();
 
         public static void End()
@@ -47,20 +50,34 @@ namespace ZaldaLin.Server
             timer.Start();
         }
         /// <summary>
-        /// Every tick re-reads all files still in pydata and queues them again. Files are removed
-        /// only by SaveRetail once they are saved, so an unsaved file is queued on every tick.
+        /// A tick with no sale queued or being saved re-reads all files still in pydata and queues
+        /// them. Files are removed only by SaveRetail once they are saved, so an unsaved file is
+        /// queued again on a later tick.
         /// </summary>
         static void OnTimer(object sender, ElapsedEventArgs e)
         {
             Log.Fixed("bls_comm.txt", "on timer");
             string[] files = Directory.GetFiles(CurConfig.StartupPath + "\\pydata", "*.txt");
-            if (files.Length > 0)
+            bool idle;
+            lock (quLock)
+            {
+                idle = quRetail.Count == 0 && !retailBusy;
+            }
+            if (files.Length > 0 && idle)
             {
                 foreach (var f in files)
                 {
-                    var mstr = File.ReadAllText(f);
-                    var pr = JsonConvert.DeserializeObject<pyRetailData>(mstr);
-                    AddRetail(pr);
+                    try
+                    {
+                        var mstr = File.ReadAllText(f);
+                        var pr = JsonConvert.DeserializeObject<pyRetailData>(mstr);
+                        if (pr != null)
+                            AddRetail(pr);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Error("pydata", f + ":" + ex.Message);
+                    }
                 }
             }
             if (GlobalVar.mBelneDorInfo != null)
@@ -75,7 +92,10 @@ namespace ZaldaLin.Server
 
         public static void AddRetail(pyRetailData r)
         {
-            quRetail.Enqueue(r);
+            lock (quLock)
+            {
+                quRetail.Enqueue(r);
+            }
         }
 
         public static void AddLog(IList<pyAbnormal> list)
@@ -139,11 +159,11 @@ namespace ZaldaLin.Server
                     mpayed = "01";
                     break;
             }
-            // The first row of the query result is taken without a check. A payway with no
-            // matching paymode row throws here rather than returning null. OT1 through OT8 use the
+            // The first row of the query result is taken. A payway with no matching paymode row
+            // returns null here. OT1 through OT8 use the
             // configured BlsApi mapping, and their code stays empty when that mapping has no
             // entry.
-            modeInfo = new BaseDao().GetModelList<RetailPayModeInfo>("paymode='" + mpayed + "'", "")[0];
+            modeInfo = new BaseDao().GetModelList<RetailPayModeInfo>("paymode='" + mpayed + "'", "").FirstOrDefault();
             return modeInfo;
         }
         /// <summary>
@@ -435,14 +455,20 @@ namespace ZaldaLin.Server
         /// </summary>
         static void SaveRetail()
         {
+            retailBusy = true;
             try
             {
                 // This drains everything queued so far. An exception on one sale is caught outside
                 // the loop, which ends this pass; the remaining queued sales wait for the next
                 // iteration of the save task.
-                while (quRetail.Count > 0)
+                while (true)
                 {
-                    var key = quRetail.Dequeue();
+                    pyRetailData key;
+                    lock (quLock)
+                    {
+                        if (quRetail.Count == 0) break;
+                        key = quRetail.Dequeue();
+                    }
 
                     var retaildata = PyToRetail(key);
 
@@ -451,13 +477,13 @@ namespace ZaldaLin.Server
                         Log.Info_File("blsapi", "retaildata", "----------retaildata:\r\n----------" + JsonConvert.SerializeObject(retaildata) + "\r\n-----------------\r\n");
                         var res = RetailAccess.SaveRetail(retaildata);//保存的结果   
                         // The source file is deleted only on a successful save. The market copy
-                        // below is written whether or not the save succeeded.
+                        // below is also written only after a successful save.
                         if (res)
                         {
                             File.Delete(CurConfig.StartupPath + "\\pydata\\" + key.filename);
                         }
                         //是否推送到卖场
-                        if (GlobalVar.mBelneDorInfo != null)
+                        if (res && GlobalVar.mBelneDorInfo != null)
                         {
                             var paylist = (IList<RPayInfo>)retaildata["paydata"];
                             //把数据存入pushan
@@ -470,6 +496,10 @@ namespace ZaldaLin.Server
             catch (Exception ex)
             {
                 Log.Error("pysaveretail", ex.Message + ex.StackTrace);
+            }
+            finally
+            {
+                retailBusy = false;
             }
         }
         static void SavePosLog()
@@ -549,12 +579,12 @@ namespace ZaldaLin.Server
         /// </summary>
         public static void SaveToBelneDor()
         {
+            if (Interlocked.CompareExchange(ref pushRunning, 1, 0) != 0) return;
             Task.Factory.StartNew(() =>
             {
                 try
                 {
-                    // This runs on its own task at every tick, so two passes can overlap on the
-                    // same files.
+                    // This runs on its own task at a tick when no earlier pass is still running.
                     var files = Directory.GetFiles(CurConfig.StartupPath + "\\belnedor", "*.txt");
                     if (files.Length <= 0) return;
 
@@ -616,6 +646,10 @@ namespace ZaldaLin.Server
                 catch (Exception ex)
                 {
                     Log.Error("SaveToBelneDor", ex.Message + ex.StackTrace);
+                }
+                finally
+                {
+                    Interlocked.Exchange(ref pushRunning, 0);
                 }
 
             });
@@ -802,13 +836,12 @@ namespace ZaldaLin.Server
                             try
                             {
                                 var jfstr = "";
-                                // Truncation is done through the "f2" text: 12.99 becomes "12.99",
+                                // Truncation is done through the text: 12.99 becomes "12.99",
                                 // the part before the dot is "12", and 12 is kept. A value with no
-                                // dot is left as it is. Note that "f2" itself rounds first, so
-                                // 12.999 becomes "13.00" and yields 13.
+                                // dot is left as it is, and 12.999 also yields 12.
                                 if (jf.ToString().IndexOf('.') > 0)
                                 {
-                                    jfstr = jf.ToString("f2").Substring(0, jf.ToString("f2").IndexOf('.'));
+                                    jfstr = jf.ToString().Substring(0, jf.ToString().IndexOf('.'));
                                 }
                                 if (jfstr.Trim().Length > 0)
                                 {
