@@ -167,10 +167,19 @@ namespace ZaldaLin.Server
             try
             {
                 IList<DownTableInfo> list;
-                if (downQueue.Count > 0)
+                string tname = null;
+                bool hasItem = false;
+                lock (downQueue)
+                {
+                    if (downQueue.Count > 0)
+                    {
+                        tname = downQueue.Dequeue();
+                        hasItem = true;
+                    }
+                }
+                if (hasItem)
                 {
                     list = GetDownList();
-                    string tname = downQueue.Dequeue();
                     Log.Info("ReqeuestDown", "tname:" + tname + "\r\n");
                     switch (tname)
                     {
@@ -397,9 +406,12 @@ namespace ZaldaLin.Server
                     IList<string> list = Sys.GetNDDS(GlobalVar.mStore.storeid);
                     if (list != null && list.Count > 0)
                     {
-                        foreach (string s in list)
+                        lock (downQueue)
                         {
-                            downQueue.Enqueue(s);
+                            foreach (string s in list)
+                            {
+                                downQueue.Enqueue(s);
+                            }
                         }
                     }
                     // The server is polled for change notices once a minute while online.
