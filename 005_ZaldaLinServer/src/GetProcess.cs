@@ -42,7 +42,7 @@ namespace ZaldaLin.Server
                 if (setinfo != null)
                 {
                     IList<RecentFuncInfo> rlist = JsonConvert.DeserializeObject<List<RecentFuncInfo>>(setinfo.content);
-                    if (rlist != null)
+                    if (rlist != null && rlist.Count > 0)
                     {
                         string nameslist = "";
                         foreach (var fname in rlist)
@@ -87,6 +87,12 @@ namespace ZaldaLin.Server
             else
             {
                 NavFlowInfo navinfo = Info.GetModelByNo<NavFlowInfo>("navflow", navno);
+                if (navinfo != null)
+                {
+                    ret["status"] = "1";
+                    ret["data"] = JsonConvert.SerializeObject(navinfo);
+                    return ret.ToString();
+                }
                 ret["status"] = "0";
                 ret["msg"] = "没有该团号";
                
@@ -374,7 +380,7 @@ namespace ZaldaLin.Server
         {
             JObject ret = new JObject();
             ret["status"] = "1";
-            string filepath = CurConfig.StartupPath + "\\downdata\\" + context.Request.QueryString["filename"];
+            string filepath = CurConfig.StartupPath + "\\downdata\\" + Path.GetFileName(context.Request.QueryString["filename"]);
             if (File.Exists(filepath))
             {
                 string a=File.ReadAllText(filepath);
@@ -384,7 +390,7 @@ namespace ZaldaLin.Server
             else
             {
                 ret["status"] = "0";
-                ret["msg"] = "文件" + filepath + "不存在";
+                ret["msg"] = "文件" + Path.GetFileName(filepath) + "不存在";
             }
             return ret.ToString();
         }
@@ -437,8 +443,8 @@ namespace ZaldaLin.Server
             JObject ret = new JObject();
             ret["status"] = "1";
             string reporttype = context.Request.QueryString["reporttype"];
-            string filepath = CurConfig.StartupPath + "\\" + reporttype+"\\" + context.Request.QueryString["filename"];
-            if (File.Exists(filepath))
+            string filepath = CurConfig.StartupPath + "\\" + reporttype+"\\" + Path.GetFileName(context.Request.QueryString["filename"]);
+            if (!(reporttype ?? "").Contains("..") && File.Exists(filepath))
             {
                 //转化成二进制再传
                 byte[] reportfile = File.ReadAllBytes(filepath);
@@ -471,7 +477,14 @@ namespace ZaldaLin.Server
                 DataTable goodsinfo = new GoodsDao().GetGoodsByInput(goodsno, createnomethod).Tables[0];
                 if (goodsinfo != null && goodsinfo.Rows.Count > 0)
                 {
-                    ds.Tables.RemoveAt(0);
+                    if (ds == null)
+                    {
+                        ds = new DataSet();
+                    }
+                    else
+                    {
+                        ds.Tables.RemoveAt(0);
+                    }
                     ds.Tables.Add(goodsinfo.Copy());
                 }
             }
@@ -1106,10 +1119,11 @@ namespace ZaldaLin.Server
                 result["status"] = "1";
                 result["Data"] = Convert.ToBase64String(SerializeObject.SerializeO(new DdlbColsDao().GetList<DdlbColsInfo>(strwhere, "")));
             }
-            catch (Exception )
+            catch (Exception ex)
             {
                 result["status"] = "0";
-                result["msg"] = "";
+                result["msg"] = ex.Message;
+                Log.Error("GetDdlbData", ex.Message + ex.StackTrace);
             }
             return result.ToString();
         }
@@ -1291,7 +1305,7 @@ namespace ZaldaLin.Server
                 ret["status"] = "1";
                
                
-                    string filepath = CurConfig.StartupPath + "\\set\\" +filename;
+                    string filepath = CurConfig.StartupPath + "\\set\\" +Path.GetFileName(filename);
                     if (File.Exists(filepath))
                     {
                        string a=File.ReadAllText(filepath);
@@ -1421,7 +1435,7 @@ namespace ZaldaLin.Server
             JObject ret = new JObject();
             string gridname = context.Request.QueryString["gridname"];
             IList<GridSetInfo> gridset = new BaseDao().GetModelList<GridSetInfo>("formname='" + SqlStr(gridname) + "'", " ord");
-            if (gridname != null )
+            if (gridset != null)
             {
                 ret["status"] = "1";
                 ret["Data"] = JsonConvert.SerializeObject(gridset);
@@ -1655,7 +1669,7 @@ namespace ZaldaLin.Server
             {
                 tname = "paymode";
             }
-            string filestr = File.ReadAllText(CurConfig.StartupPath + "\\data\\" + tname + ".txt");
+            string filestr = File.ReadAllText(CurConfig.StartupPath + "\\data\\" + Path.GetFileName(tname) + ".txt");
             return filestr;
 
 
