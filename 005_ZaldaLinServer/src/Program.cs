@@ -157,6 +157,11 @@ namespace ZaldaLin.Server
                         Application.Exit();
                         return;
                     }
+                    else
+                    {
+                        Application.Restart();
+                        return;
+                    }
                 }
 
                 Application.Run(new Form_Server());
