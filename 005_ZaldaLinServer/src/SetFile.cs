@@ -16,9 +16,11 @@ namespace ZaldaLin.Server
             try
             {
                 string filename = CurConfig.StartupPath + "\\set\\conset.xml";
-                FileStream fstream = new FileStream(filename, FileMode.Open);
-                dt.ReadXml(fstream);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    dt.ReadXml(fstream);
+                    fstream.Close();
+                }
                 IList<ConSetInfo> list = DataHelper.DataTableToList<ConSetInfo>(dt);
                 list = list.Where(qq => qq.conname.ToLower() == conName.ToLower()).ToList();
                 return list;
@@ -35,9 +37,11 @@ namespace ZaldaLin.Server
             try
             {
                 string filename = CurConfig.StartupPath + "\\set\\gridset.xml";
-                FileStream fstream = new FileStream(filename, FileMode.Open);
-                dt.ReadXml(fstream);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    dt.ReadXml(fstream);
+                    fstream.Close();
+                }
                 IList<GridSetInfo> list = DataHelper.DataTableToList<GridSetInfo>(dt);
                 list = list.Where(qq => qq.formname.ToLower() == qName.ToLower()).ToList();
                 return list;
@@ -54,9 +58,11 @@ namespace ZaldaLin.Server
             try
             {
                 string filename = CurConfig.StartupPath + "\\set\\querycols.xml";
-                FileStream fstream = new FileStream(filename, FileMode.Open);
-                dt.ReadXml(fstream);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    dt.ReadXml(fstream);
+                    fstream.Close();
+                }
                 IList<QueryColsInfo> list = DataHelper.DataTableToList<QueryColsInfo>(dt);
                 list = list.Where(qq =>qq.qname.ToLower()==qname.ToLower()).ToList();
                 return list;
@@ -73,9 +79,11 @@ namespace ZaldaLin.Server
             DataTable dt = new DataTable();
             try
             {
-                FileStream fstream = new FileStream(filename, FileMode.Open);
-                dt.ReadXml(fstream);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    dt.ReadXml(fstream);
+                    fstream.Close();
+                }
                 IList<QueryInfo> list = DataHelper.DataTableToList<QueryInfo>(dt);
                 QueryInfo model = list.FirstOrDefault(p=>p.qname.ToLower()==qname.ToLower());
                 return model;
