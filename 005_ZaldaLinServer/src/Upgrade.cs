@@ -86,9 +86,10 @@ namespace ZaldaLin.Server
                         }
 
                         //写本地列表
-                        FileStream fstream = new FileStream(CurConfig.StartupPath + "\\update\\" + type + "\\UpdateList.xml", FileMode.Create);
-                        dt_server.WriteXml(fstream, XmlWriteMode.WriteSchema);
-                        fstream.Close();
+                        using (FileStream fstream = new FileStream(CurConfig.StartupPath + "\\update\\" + type + "\\UpdateList.xml", FileMode.Create))
+                        {
+                            dt_server.WriteXml(fstream, XmlWriteMode.WriteSchema);
+                        }
 
                     }
                     catch (Exception ex)
@@ -181,7 +182,7 @@ namespace ZaldaLin.Server
                     && index < dtLocal.Rows.Count
                     )
                 {
-                    int i = row["filever"].ToString().CompareTo(dtLocal.Rows[index]["filever"].ToString());
+                    int i = CompareVersion(row["filever"].ToString(), dtLocal.Rows[index]["filever"].ToString());
 
                     if (i <= 0)
                     {
@@ -198,6 +199,16 @@ namespace ZaldaLin.Server
             return dt;
         }
 
+        private static int CompareVersion(string a, string b)
+        {
+            Version va, vb;
+            if (Version.TryParse(a.Trim(), out va) && Version.TryParse(b.Trim(), out vb))
+            {
+                return va.CompareTo(vb);
+            }
+            return a.CompareTo(b);
+        }
+
         private static DataTable GetLocalList(string type)
         {
             try
@@ -208,10 +219,11 @@ namespace ZaldaLin.Server
                     return null;
                 }
 
-                FileStream fstream = new FileStream(fname, FileMode.Open);
                 DataTable dt = new DataTable();
-                dt.ReadXml(fstream);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(fname, FileMode.Open))
+                {
+                    dt.ReadXml(fstream);
+                }
 
                 string filepath = CurConfig.StartupPath + "\\update\\" + type;
                 bool isChange = false;
@@ -236,9 +248,10 @@ namespace ZaldaLin.Server
 
                 if (isChange)
                 {
-                    FileStream fstream1 = new FileStream(fname, FileMode.Create);
-                    dt.WriteXml(fstream1, XmlWriteMode.WriteSchema);
-                    fstream1.Close();
+                    using (FileStream fstream1 = new FileStream(fname, FileMode.Create))
+                    {
+                        dt.WriteXml(fstream1, XmlWriteMode.WriteSchema);
+                    }
                 }
 
                 return dt;
