@@ -353,7 +353,7 @@ namespace ZaldaLin.Tools
 				
 				
 				
-				if (File.Exists("goods.txt")) {
+				if (File.Exists(goodsfile)) {
 					MessageBox.Show("部分商品失败记录在文件:goods.txt");
 					btn_goods.Visible = true;
 				}
@@ -410,15 +410,15 @@ namespace ZaldaLin.Tools
 					ItemProcessor processor = new ItemProcessor();
 					if(loopState.ShouldExitCurrentIteration)
 						return;
-					k++;
+					int done = Interlocked.Increment(ref k);
 					processor.Process(item);
 					
 					TimeSpan ts = DateTime.Now - t1;
 					//设置进度条
-					progressBar1.Value = k;
-					this.Invoke(new EventHandler(delegate
+					this.BeginInvoke(new EventHandler(delegate
 					                             {
-					                             	SetMsg("耗时:"+ts.TotalSeconds.ToInt()+"秒,进度:"+k+"/"+list.Count +"每秒："+ (k/ts.TotalSeconds).ToInt()+"条");
+					                             	progressBar1.Value = done;
+					                             	SetMsg("耗时:"+ts.TotalSeconds.ToInt()+"秒,进度:"+done+"/"+list.Count +"每秒："+ (done/ts.TotalSeconds).ToInt()+"条");
 					                             })); //隐式的 EventHandler委托
 
 					if (options.CancellationToken.IsCancellationRequested)
@@ -427,6 +427,8 @@ namespace ZaldaLin.Tools
 						loopState.Break();
 					}
 				});
+				// the progress the workers queued is shown before the caller reports the import done
+				Application.DoEvents();
 
 			}
 			catch (OperationCanceledException)
