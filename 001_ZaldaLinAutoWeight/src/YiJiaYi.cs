@@ -35,7 +35,7 @@ namespace ZaldaLin.AutoWeight
                     StringBuilder sb = new StringBuilder();
                     foreach (DataRow g in dtgoods.Rows)
                     {
-                        if (vendors.Length > 0 && vendors.IndexOf(g["vendorid"].ToString() + ",") < 0)
+                        if (vendors.Length > 0 && ("," + vendors).IndexOf("," + g["vendorid"].ToString() + ",") < 0)
                             continue;
                         sb.AppendLine(g["plu"].ToInt() + "," + g["name"].ToNullString().SubStringHZ(24).Trim() + "," + g["retailprice"].ToDecimal().ToString("f2") + "," + g["isweight"].ToInt() + "," + g["validdays"].ToInt());
                     }
