@@ -711,7 +711,7 @@ namespace ZaldaLin.DataAccess
             TempTable = dt.Copy();
             if (TempCount > 1)
             {
-                for (int i = 2; i < TempCount; i++)
+                for (int i = 2; i <= TempCount; i++)
                 {
                     dt = null;
                     ds = LocalServer.GetListByPage("goods", strWhere, i, out TempCount);

@@ -379,7 +379,7 @@ namespace ZaldaLin.DataAccess
             {
                 dt = (DataTable)DeserializeO(ja["Data"].ToString());
                 int recorder = ja["totalrecord"].ToInt();
-                if (pageindex == 1) pagecount = recorder / 1000 + 1;
+                if (pageindex == 1) pagecount = (recorder + 1000 - 1) / 1000;
                 return true;
             }
             else

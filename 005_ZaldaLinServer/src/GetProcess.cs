@@ -924,7 +924,7 @@ namespace ZaldaLin.Server
                         {
                             int totalcount = new BaseDao().GetCount("aspnet_members", wherestr);
 
-                            totalpagecount = totalcount / pagesize + 1;
+                            totalpagecount = (totalcount + pagesize - 1) / pagesize;
                         }
                         if (string.IsNullOrEmpty(orderby))
                         {
