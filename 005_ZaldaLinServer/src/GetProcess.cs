@@ -536,7 +536,7 @@ namespace ZaldaLin.Server
             DataSet ds = new GoodsDao().GetGoodsByInput(goodsno, createnomethod);
             if (ds.Tables[0].IsNullOrEmpty())
             {
-                DownData.downQueue.Enqueue("goods");
+                lock (DownData.downQueue) DownData.downQueue.Enqueue("goods");
             }
            
 
@@ -1407,7 +1407,7 @@ namespace ZaldaLin.Server
             }
             else
             {
-                DownData.downQueue.Enqueue("memcard");
+                lock (DownData.downQueue) DownData.downQueue.Enqueue("memcard");
                 ret["status"] = "0";
                 ret["msg"] = "";
             }
@@ -1496,7 +1496,7 @@ namespace ZaldaLin.Server
                 DownData.DownDataFromServer();
                 return;
             }
-            DownData.downQueue.Enqueue(infotype);
+            lock (DownData.downQueue) DownData.downQueue.Enqueue(infotype);
           
             
         }
