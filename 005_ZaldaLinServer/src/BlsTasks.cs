@@ -21,8 +21,8 @@ namespace ZaldaLin.Server
         static CancellationTokenSource cts;
         static CancellationToken token;
         /// <summary>
-        /// These queues are plain Queue instances shared by the timer thread and the save task.
-        /// quRetail is guarded by quLock; quPosLog is shared without locks.
+        /// These queues are plain Queue instances shared by the timer thread, the HTTP handlers and
+        /// the save task, so both are guarded by quLock.
         /// </summary>
         static Queue<pyRetailData> quRetail = new Queue<pyRetailData>();
         static Queue<pyAbnormal> quPosLog = new Queue<pyAbnormal>();
@@ -100,9 +100,12 @@ namespace ZaldaLin.Server
 
         public static void AddLog(IList<pyAbnormal> list)
         {
-            foreach (var a in list)
+            lock (quLock)
             {
-                quPosLog.Enqueue(a);
+                foreach (var a in list)
+                {
+                    quPosLog.Enqueue(a);
+                }
             }
         }
         /// <summary>
@@ -506,9 +509,14 @@ namespace ZaldaLin.Server
         {
             try
             {
-                while (quPosLog.Count > 0)
+                while (true)
                 {
-                    var a = quPosLog.Dequeue();
+                    pyAbnormal a;
+                    lock (quLock)
+                    {
+                        if (quPosLog.Count == 0) break;
+                        a = quPosLog.Dequeue();
+                    }
                     PosLogInfo pos = new PosLogInfo()
                     {
                         opdate = a.operdate,
