@@ -22,30 +22,38 @@ namespace FenveRex.SQLiteDao
                         object value = pinfo.value;
                         if (value != DBNull.Value)
                         {
-                            switch (p.PropertyType.Name)
+                            try
                             {
-                                case "String":
-                                    p.SetValue(instance, value, null);
-                                    break;
-                                case "Int16":
-                                    p.SetValue(instance, short.Parse(value.ToString()), null);
-                                    break;
-                                case "Int32":
-                                    p.SetValue(instance, int.Parse(value.ToString()), null);
-                                    break;
-                                case "Decimal":
-                                    p.SetValue(instance, decimal.Parse(value.ToString()), null);
-                                    break;
-                                case "Boolean":
-                                    if (value.ToString() == "1")
-                                    {
-                                        p.SetValue(instance, true, null); 
-                                    }
-                                    else                                        
-                                    {
-                                        p.SetValue(instance, false, null); 
-                                    }
-                                    break;
+                                switch (p.PropertyType.Name)
+                                {
+                                    case "String":
+                                        p.SetValue(instance, value, null);
+                                        break;
+                                    case "Int16":
+                                        p.SetValue(instance, short.Parse(value.ToString()), null);
+                                        break;
+                                    case "Int32":
+                                        p.SetValue(instance, int.Parse(value.ToString()), null);
+                                        break;
+                                    case "Decimal":
+                                        p.SetValue(instance, decimal.Parse(value.ToString()), null);
+                                        break;
+                                    case "Boolean":
+                                        if (value.ToString() == "1")
+                                        {
+                                            p.SetValue(instance, true, null); 
+                                        }
+                                        else                                        
+                                        {
+                                            p.SetValue(instance, false, null); 
+                                        }
+                                        break;
+                                }
+                            }
+                            catch (FormatException)
+                            {
+                                // A value that does not parse leaves this property at its default.
+                                Log.Error("params", section + "." + strName + ": " + value);
                             }
                         }
                     }
