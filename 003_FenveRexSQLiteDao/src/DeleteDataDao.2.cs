@@ -105,7 +105,8 @@ namespace FenveRex.SQLiteDao
                     foreach (var o in delList)
                     {
                         // Already logged entries are neither deleted again nor logged twice.
-                        if (isExist(o.tname, o.keyid))
+                        if (isExeist && (isExist(o.tname, o.keyid)
+                            || logList.Any(x => x.tname == o.tname && x.keyid == o.keyid)))
                             continue;
                         o.deltime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                         // The remark keeps the business number of the row, such as goods no or

@@ -32,14 +32,18 @@ namespace FenveRex.SQLiteDao
         public bool BatchDel(string gids)
         {
             string[] strGids = gids.Split(',');
+            bool result = true;
             if (strGids.Length > 0)
             {
                 foreach (string p in strGids)
                 {
-                    Delete<GoodsInfo>(p.ToInt());
+                    if (!Delete(p.ToInt()))
+                    {
+                        result = false;
+                    }
                 }
             }
-            return true;
+            return result;
         }
 
         public DmDataInfo GetCatDis(IList<DmDataInfo> list, string catno,int gid)

@@ -14,7 +14,7 @@ namespace FenveRex.Entities
     public class StoreInfo
     {
         /// <summary>
-        /// Set only by the zfEntity setter and never read; reads of zfEntity always parse zfset
+        /// Neither set nor read; reads of zfEntity always parse zfset
         /// again.
         /// </summary>
         private StoreZFSet _zfEntity;
@@ -101,7 +101,7 @@ namespace FenveRex.Entities
             }
             set
             {
-                _zfEntity = value;
+                zfset = value == null ? null : JsonConvert.SerializeObject(value);
             }
         }
     }
