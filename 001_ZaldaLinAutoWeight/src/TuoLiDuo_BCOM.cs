@@ -66,7 +66,7 @@ namespace ZaldaLin.AutoWeight
                 // Waits two seconds before reading resultlog.ini; the return code is not used.
                 Thread.Sleep(2000);
 
-                // A missing or unreadable result file is ignored and leaves the result empty.
+                // A missing or unreadable result file is logged and leaves the result empty.
                 try
                 {
                     string[] lineArray = File.ReadAllLines(CurConfig.StartupPath + "\\resultlog.ini", Encoding.Default);
@@ -94,9 +94,9 @@ namespace ZaldaLin.AutoWeight
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    
+                    Log.Error("ExportToTuoLiDuo_BCOM", ex.Message + ex.StackTrace);
                 }
             }catch(Exception ex){
                 Log.Error("ExportToTuoLiDuo_BCOM", ex.Message + ex.StackTrace);
