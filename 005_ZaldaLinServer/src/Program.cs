@@ -186,9 +186,10 @@ namespace ZaldaLin.Server
                     File.Delete(CurConfig.StartupPath + "\\upgrade.xml");
                 }
                 dt.TableName = "upgrade";
-                FileStream fstream = new FileStream(CurConfig.StartupPath + "\\upgrade.xml", FileMode.Create);
-                dt.WriteXml(fstream, XmlWriteMode.WriteSchema);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(CurConfig.StartupPath + "\\upgrade.xml", FileMode.Create))
+                {
+                    dt.WriteXml(fstream, XmlWriteMode.WriteSchema);
+                }
 
                 ConfigHelper.UpdateConfig("lasttime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 Process process = new Process();

@@ -44,9 +44,10 @@ namespace ZaldaLin.Server
 
                  if (isChange)
                 {
-                    FileStream fstream = new FileStream(fname, FileMode.Create);
-                    dt.WriteXml(fstream, XmlWriteMode.WriteSchema);
-                    fstream.Close();
+                    using (FileStream fstream = new FileStream(fname, FileMode.Create))
+                    {
+                        dt.WriteXml(fstream, XmlWriteMode.WriteSchema);
+                    }
                 }
 
                 return dt;
@@ -101,7 +102,7 @@ namespace ZaldaLin.Server
                
                 if (File.Exists(CurConfig.StartupPath + "\\" + row["filename"].ToString()) && index < dtLocal.Rows.Count)
                 {
-                    int i = row["filever"].ToString().CompareTo(dtLocal.Rows[index]["filever"].ToString());
+                    int i = Upgrade.CompareVersion(row["filever"].ToString(), dtLocal.Rows[index]["filever"].ToString());
 
                     if (i <= 0)
                     {

@@ -199,7 +199,7 @@ namespace ZaldaLin.Server
             return dt;
         }
 
-        private static int CompareVersion(string a, string b)
+        internal static int CompareVersion(string a, string b)
         {
             Version va, vb;
             if (Version.TryParse(a.Trim(), out va) && Version.TryParse(b.Trim(), out vb))
