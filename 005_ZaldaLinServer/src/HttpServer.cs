@@ -143,7 +143,8 @@ namespace ZaldaLin.Server
                 {
                     string filetype = req.QueryString["filetype"];
                     string dir = filetype == "data" ? "downdata" : "update\\" + (filetype == "pos" ? "main" : filetype);
-                    WriteFile(context, startupPath + "\\" + dir + "\\" + req.QueryString["filename"]);
+                    string file = dir + "\\" + req.QueryString["filename"];
+                    WriteFile(context, file.Contains("..") ? "" : startupPath + "\\" + file);
                     return;
                 }
                 else if (path.StartsWith("/" + picPath + "/", StringComparison.OrdinalIgnoreCase))
