@@ -168,16 +168,14 @@ namespace ZaldaLin.Server
             {
                 IList<DownTableInfo> list;
                 string tname = null;
-                bool hasItem = false;
                 lock (downQueue)
                 {
                     if (downQueue.Count > 0)
                     {
                         tname = downQueue.Dequeue();
-                        hasItem = true;
                     }
                 }
-                if (hasItem)
+                if (tname != null)
                 {
                     list = GetDownList();
                     Log.Info("ReqeuestDown", "tname:" + tname + "\r\n");
