@@ -1733,8 +1733,8 @@ namespace ZaldaLin.DataAccess
                 long contentLength = response.ContentLength;
                 getLength = 0; //已经下载的长度
 
-                stmResponse1 = (Stream)response.GetResponseStream();
-                stmLocal = (Stream)new FileStream(targetFilename, FileMode.Create);
+                stmResponse1 = response.GetResponseStream();
+                stmLocal = new FileStream(targetFilename, FileMode.Create);
                 byte[] bytes = new byte[1024 * 10];
                 int localLength = stmResponse1.Read(bytes, 0, bytes.Length);
                 while (localLength > 0)

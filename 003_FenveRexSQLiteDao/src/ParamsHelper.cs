@@ -10,7 +10,7 @@ namespace FenveRex.SQLiteDao
         {
             try
             {
-                T instance = (T)((object)new T());
+                T instance = new T();
                 System.Reflection.PropertyInfo[] pArray = instance.GetType().GetProperties();
                 string strName = "";
                 foreach (System.Reflection.PropertyInfo p in pArray)
