@@ -2919,7 +2919,7 @@ namespace ZaldaLin.Server
                 if (MemCard.SaveCard(mem, out online_sheet_id))
                 {
 
-                    lock (DownData.downQueue) DownData.downQueue.Enqueue("memcard");
+                    DownData.downQueue.Enqueue("memcard");
                     DownData.ReqeuestDown();
                     jr["code"] = 200;
                     jr["msg"] = "成功";

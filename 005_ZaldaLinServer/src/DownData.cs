@@ -5,6 +5,7 @@ using FenveRex.SQLiteDao;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -20,7 +21,7 @@ namespace ZaldaLin.Server
         /// Holds table-change notices. The poll task adds to it and ReqeuestDown takes one item per
         /// call.
         /// </summary>
-        public static Queue<string> downQueue = new Queue<string>();
+        public static ConcurrentQueue<string> downQueue = new ConcurrentQueue<string>();
         /// <summary>
         /// This is true only while a full DownDataFromServer pass is running from the loop.
         /// </summary>
@@ -167,15 +168,8 @@ namespace ZaldaLin.Server
             try
             {
                 IList<DownTableInfo> list;
-                string tname = null;
-                lock (downQueue)
-                {
-                    if (downQueue.Count > 0)
-                    {
-                        tname = downQueue.Dequeue();
-                    }
-                }
-                if (tname != null)
+                string tname;
+                if (downQueue.TryDequeue(out tname))
                 {
                     list = GetDownList();
                     Log.Info("ReqeuestDown", "tname:" + tname + "\r\n");
@@ -404,12 +398,9 @@ namespace ZaldaLin.Server
                     IList<string> list = Sys.GetNDDS(GlobalVar.mStore.storeid);
                     if (list != null && list.Count > 0)
                     {
-                        lock (downQueue)
+                        foreach (string s in list)
                         {
-                            foreach (string s in list)
-                            {
-                                downQueue.Enqueue(s);
-                            }
+                            downQueue.Enqueue(s);
                         }
                     }
                     // The server is polled for change notices once a minute while online.

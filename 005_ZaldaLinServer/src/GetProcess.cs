@@ -536,7 +536,7 @@ namespace ZaldaLin.Server
             DataSet ds = new GoodsDao().GetGoodsByInput(goodsno, createnomethod);
             if (ds.Tables[0].IsNullOrEmpty())
             {
-                lock (DownData.downQueue) DownData.downQueue.Enqueue("goods");
+                DownData.downQueue.Enqueue("goods");
             }
            
 
@@ -1407,7 +1407,7 @@ namespace ZaldaLin.Server
             }
             else
             {
-                lock (DownData.downQueue) DownData.downQueue.Enqueue("memcard");
+                DownData.downQueue.Enqueue("memcard");
                 ret["status"] = "0";
                 ret["msg"] = "";
             }
@@ -1496,7 +1496,7 @@ namespace ZaldaLin.Server
                 DownData.DownDataFromServer();
                 return;
             }
-            lock (DownData.downQueue) DownData.downQueue.Enqueue(infotype);
+            DownData.downQueue.Enqueue(infotype);
           
             
         }

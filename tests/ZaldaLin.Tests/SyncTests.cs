@@ -119,7 +119,7 @@ namespace ZaldaLin.Tests
                 server.Start();
 
                 // A started server has an empty notice queue: not the backlog an earlier Store (another class's HQ) left.
-                DownData.downQueue.Clear();
+                while (DownData.downQueue.TryDequeue(out _)) { }
                 DownData.TokenInit();
                 DownData.DownLoading();
                 Assert.True(WaitFor(() => File.Exists(Path.Combine(Dir, "data", "pos.db"))));
