@@ -6,6 +6,7 @@ using FenveRex.SQLiteDao;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -21,12 +22,11 @@ namespace ZaldaLin.Server
         static CancellationTokenSource cts;
         static CancellationToken token;
         /// <summary>
-        /// These queues are plain Queue instances shared by the timer thread, the HTTP handlers and
-        /// the save task, so both are guarded by quLock.
+        /// These queues are shared by the timer thread, the HTTP handlers and the save task, so they
+        /// are concurrent queues.
         /// </summary>
-        static Queue<pyRetailData> quRetail = new Queue<pyRetailData>();
-        static Queue<pyAbnormal> quPosLog = new Queue<pyAbnormal>();
-        static readonly object quLock = new object();
+        static ConcurrentQueue<pyRetailData> quRetail = new ConcurrentQueue<pyRetailData>();
+        static ConcurrentQueue<pyAbnormal> quPosLog = new ConcurrentQueue<pyAbnormal>();
         static volatile bool retailBusy;
         static int pushRunning;
         static System.Timers.Timer timer = new System.Timers.Timer();
@@ -58,12 +58,7 @@ namespace ZaldaLin.Server
         {
             Log.Fixed("bls_comm.txt", "on timer");
             string[] files = Directory.GetFiles(CurConfig.StartupPath + "\\pydata", "*.txt");
-            bool idle;
-            lock (quLock)
-            {
-                idle = quRetail.Count == 0 && !retailBusy;
-            }
-            if (files.Length > 0 && idle)
+            if (files.Length > 0 && quRetail.IsEmpty && !retailBusy)
             {
                 foreach (var f in files)
                 {
@@ -92,20 +87,14 @@ namespace ZaldaLin.Server
 
         public static void AddRetail(pyRetailData r)
         {
-            lock (quLock)
-            {
-                quRetail.Enqueue(r);
-            }
+            quRetail.Enqueue(r);
         }
 
         public static void AddLog(IList<pyAbnormal> list)
         {
-            lock (quLock)
+            foreach (var a in list)
             {
-                foreach (var a in list)
-                {
-                    quPosLog.Enqueue(a);
-                }
+                quPosLog.Enqueue(a);
             }
         }
         /// <summary>
@@ -464,15 +453,9 @@ namespace ZaldaLin.Server
                 // This drains everything queued so far. An exception on one sale is caught outside
                 // the loop, which ends this pass; the remaining queued sales wait for the next
                 // iteration of the save task.
-                while (true)
+                pyRetailData key;
+                while (quRetail.TryDequeue(out key))
                 {
-                    pyRetailData key;
-                    lock (quLock)
-                    {
-                        if (quRetail.Count == 0) break;
-                        key = quRetail.Dequeue();
-                    }
-
                     var retaildata = PyToRetail(key);
 
                     if (retaildata != null)
@@ -509,14 +492,9 @@ namespace ZaldaLin.Server
         {
             try
             {
-                while (true)
+                pyAbnormal a;
+                while (quPosLog.TryDequeue(out a))
                 {
-                    pyAbnormal a;
-                    lock (quLock)
-                    {
-                        if (quPosLog.Count == 0) break;
-                        a = quPosLog.Dequeue();
-                    }
                     PosLogInfo pos = new PosLogInfo()
                     {
                         opdate = a.operdate,
