@@ -32,8 +32,7 @@ namespace ZaldaLin.DataAccess
                 using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     ds.ReadXml(fs);
-                    // If ReadXml throws, the using block still closes the file handle.
-                    fs.Close();
+                    // The using block closes the file handle, also when ReadXml throws.
                 }
                 var list = DataHelper.DataTableToList<ConSetInfo>(ds);
                 // Names are compared case-insensitively. A row with a null conname throws, and the
@@ -58,7 +57,6 @@ namespace ZaldaLin.DataAccess
                 using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     ds.ReadXml(fs);
-                    fs.Close();
                 }
                 var list = DataHelper.DataTableToList<GridSetInfo>(ds);
                 // Same filtering as GetConList, on formname. An empty list means the file has no
@@ -86,7 +84,6 @@ namespace ZaldaLin.DataAccess
                 using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     ds.ReadXml(fs);
-                    fs.Close();
                 }
                 var list = DataHelper.DataTableToList<QueryColsInfo>(ds);
                 // Keeps only the rows whose qname matches, ignoring case.
@@ -114,7 +111,6 @@ namespace ZaldaLin.DataAccess
                 using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     ds.ReadXml(fs);
-                    fs.Close();
                 }
                 var list = DataHelper.DataTableToList<QueryInfo>(ds);
                 // Only the first matching row is used. If there is none, the result is null, the

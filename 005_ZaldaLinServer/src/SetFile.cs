@@ -19,7 +19,6 @@ namespace ZaldaLin.Server
                 using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     dt.ReadXml(fstream);
-                    fstream.Close();
                 }
                 IList<ConSetInfo> list = DataHelper.DataTableToList<ConSetInfo>(dt);
                 list = list.Where(qq => qq.conname.ToLower() == conName.ToLower()).ToList();
@@ -40,7 +39,6 @@ namespace ZaldaLin.Server
                 using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     dt.ReadXml(fstream);
-                    fstream.Close();
                 }
                 IList<GridSetInfo> list = DataHelper.DataTableToList<GridSetInfo>(dt);
                 list = list.Where(qq => qq.formname.ToLower() == qName.ToLower()).ToList();
@@ -61,7 +59,6 @@ namespace ZaldaLin.Server
                 using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     dt.ReadXml(fstream);
-                    fstream.Close();
                 }
                 IList<QueryColsInfo> list = DataHelper.DataTableToList<QueryColsInfo>(dt);
                 list = list.Where(qq =>qq.qname.ToLower()==qname.ToLower()).ToList();
@@ -82,7 +79,6 @@ namespace ZaldaLin.Server
                 using (FileStream fstream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     dt.ReadXml(fstream);
-                    fstream.Close();
                 }
                 IList<QueryInfo> list = DataHelper.DataTableToList<QueryInfo>(dt);
                 QueryInfo model = list.FirstOrDefault(p=>p.qname.ToLower()==qname.ToLower());
