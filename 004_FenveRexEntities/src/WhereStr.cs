@@ -50,11 +50,21 @@ namespace FenveRex.Entities
         private static string CheckNum(string value, string op)
         {
             string lop = op.ToLower();
-            if (lop == "in" || lop == "not in") return value;
+            if (lop == "in" || lop == "not in")
+            {
+                foreach (string item in value.Trim().TrimStart('(').TrimEnd(')').Split(',')) CheckNum(item, "=");
+                return value;
+            }
             decimal d;
             if (!decimal.TryParse(value.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
                 throw new ArgumentException("数值条件格式不正确: " + value);
             return value;
+        }
+
+        // An in-list such as "('a',b)" is written again item by item, each quoted, so no item can end its quotes.
+        private static string InList(string value)
+        {
+            return "(" + string.Join(",", value.Trim().TrimStart('(').TrimEnd(')').Split(',').Select(v => "'" + v.Trim().Trim('\'', '"').Replace("''", "'").Replace("'", "''") + "'")) + ")";
         }
 
         public static string GetWhereStr(IList<ConSetInfo> conlist)
@@ -161,7 +171,7 @@ namespace FenveRex.Entities
 
                                 }
                                 if (info.conop.ToLower() == "in" || info.conop.ToLower() == "not in")
-                                    wherestr.Append(" and " + info.dbname + " " + info.conop + " " + colvalue + " ");
+                                    wherestr.Append(" and " + info.dbname + " " + info.conop + " " + InList(colvalue) + " ");
 
                                 else//逗号分隔,如辅助分类多选
                                     if (info.dbname != "params")
@@ -310,7 +320,7 @@ namespace FenveRex.Entities
 
                                 }
                                 if (info.conop.ToLower() == "in" || info.conop.ToLower() == "not in")
-                                    wherestr.Append(" and " + info.dbname + " " + info.conop + " " + colvalue + " ");
+                                    wherestr.Append(" and " + info.dbname + " " + info.conop + " " + InList(colvalue) + " ");
 
                                 else//逗号分隔,如辅助分类多选
                                     if (info.dbname != "params")
