@@ -63,8 +63,9 @@ namespace ZaldaLin.AutoWeight
                     File.Delete(resultPath);
                 }
                 DB3DownloadPLUSimple(CurConfig.StartupPath + "\\shuhen.txt", resultPath);
-                // Blocks the calling thread until the driver creates the result file.
-                do { } while (!File.Exists(resultPath));
+                // Waits for the driver to create the result file, at most a minute a scale; without
+                // it the read below fails and is logged.
+                for (int w = 0; w < n * 600 && !File.Exists(resultPath); w++) System.Threading.Thread.Sleep(100);
                 string[] lines = File.ReadAllLines(resultPath);
                 foreach (string str in lines)
                 {
