@@ -507,7 +507,7 @@ X509Chain chain, SslPolicyErrors error)
             {
                 if (posturl == "")
                 {
-                    posturl = SaveUrl;
+                    posturl = CardPostUrl;
                 }
 
                 if (!ToPostData.ContainsKey("shopid") && mCardShop != null)
