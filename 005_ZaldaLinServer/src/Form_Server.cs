@@ -537,6 +537,7 @@ namespace ZaldaLin.Server
             catch (Exception ex)
             {
                 Log.Error("timer1",ex.Message+ex.StackTrace);
+                timer1.Start();
             }
         }
 
