@@ -896,7 +896,7 @@ namespace ZaldaLin.DataAccess
             dao.BatchUpdate(ls);
         }
 
-        public static IList<DeleteDataInfo> DownDeleteData(DownTableInfo m, out int maxtime)
+        public static IList<DeleteDataInfo> DownDeleteData(DownTableInfo m, out long maxtime)
         {
             JObject ja = new JObject();
             IList<DeleteDataInfo> ls = null;
@@ -906,7 +906,7 @@ namespace ZaldaLin.DataAccess
             {
                 ja["tname"] = m.tname;
                 ls = JsonConvert.DeserializeObject<List<DeleteDataInfo>>(ja["Data"].ToNullString());
-                maxtime = ja["maxtime"].ToInt();
+                maxtime = ja["maxtime"].ToLong();
             }
             if (ls == null) return new List<DeleteDataInfo>();
             return ls;

@@ -240,7 +240,7 @@ namespace ZaldaLin.Server
         private static void DeleteData()
         {
             DownTableInfo dt = new BaseDao().Get<DownTableInfo>("hnerp_deletedata");
-            int lastid = 0;
+            long lastid = 0;
             // lastid is filled in by the download and passed on to DelData together with the list.
             IList<DeleteDataInfo> list = Sys.DownDeleteData(dt, out lastid);
             new DeleteDataDao().DelData(list, dt, lastid);

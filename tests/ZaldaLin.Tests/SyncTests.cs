@@ -20,8 +20,11 @@ namespace ZaldaLin.Tests
     {
         static readonly string Dir = CurConfig.StartupPath;
 
+        readonly Store store;
+
         public SyncTests(Store store)
         {
+            this.store = store;
             store.Start();
         }
 
@@ -47,12 +50,15 @@ namespace ZaldaLin.Tests
 
             Assert.True(Info.SaveGoods(true, new GoodsInfo { shopid = 1, goodsno = "01010003", name = "绿茶500ml", barcode = "6900000000059", retailprice = 3m, isxs = "1", status = "1" }, null, 0, out int gid));
             Assert.True(Info.PosAdjustPrice(new AdjustDetailInfo { gid = 1, goodsno = "01010001", nretailprice = 2.2m }));
+            // HQ's change stamps here run past the int range; the store keeps the deletion's stamp as its mark.
+            File.WriteAllText(Path.Combine(store.hq.Data, "hnerp_deletedata.json"), "[{\"id\":1,\"tname\":\"hnerp_goods\",\"keyname\":\"gid\",\"keyid\":999,\"_ts\":3000000000}]");
             Assert.True(ServerHttp.GetData(new Dictionary<string, string> { { "deltype", "goods" }, { "goodsno", "01020001" } }, "DeleteData", ServerHttp.SysUrl, out _));
             LocalServer.GoToDown("deletedata");
 
             Assert.True(WaitFor(() => One("select count(*) from hnerp_goods where gid=3") == "0"));
             Assert.True(WaitFor(() => One("select name from hnerp_goods where gid=@gid", new SQLiteParameter("@gid", gid)) == "绿茶500ml"));
             Assert.True(WaitFor(() => One("select retailprice from hnerp_goods where gid=1") == "2.2"));
+            Assert.True(WaitFor(() => One("select maxtime from hnerp_downtables where tname='hnerp_deletedata'") == "3000000001"));
         }
 
         // A POS looks a goods item up by its second barcode and gets the DM price of the synced promotion,
@@ -96,7 +102,7 @@ namespace ZaldaLin.Tests
         // (LocalServer points at it) and the download loop started as Form_Server starts it.
         public class Store : IDisposable
         {
-            readonly DialogsTests.Hq hq = new DialogsTests.Hq();
+            public readonly DialogsTests.Hq hq = new DialogsTests.Hq();
             HttpServer server;
 
             public void Start()
