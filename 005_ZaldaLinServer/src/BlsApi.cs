@@ -2432,7 +2432,8 @@ namespace ZaldaLin.Server
             {
                 list.Add(GetpySpec(l, "Z", l.rowno, bcode));
             }
-            return JsonConvert.SerializeObject(list);
+            // An entry that GetpySpec leaves out (null) is not sent.
+            return JsonConvert.SerializeObject(list.Where(p => p != null));
         }
 
         static string of_down_fullminus(string json)

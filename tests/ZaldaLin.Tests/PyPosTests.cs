@@ -154,6 +154,20 @@ namespace ZaldaLin.Tests
             Assert.Equal(new[] { "RMB", "人民币" }, new[] { (string)cash["payway"], (string)cash["payname"] });
         }
 
+        // Gift promotions go to the POS; one that its month day lets in on a weekday it is not valid is left out, not sent as null.
+        [Fact]
+        public void GiftPromotionsGoOutOnlyOnTheirWeekdays()
+        {
+            string from = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"), to = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            new AdjustDao().BatchUpdate(new List<AdjustInfo> {
+                new AdjustInfo { adjustid = 71, adjustno = "PM71", pricetype = "PM", gradeid = -1, adate = DateTime.Now, startdate = from, enddate = to, weekdays = "1111111" },
+                new AdjustInfo { adjustid = 72, adjustno = "PM72", pricetype = "PM", gradeid = -1, adate = DateTime.Now, startdate = from, enddate = to, weekdays = "0000000", monthdays = DateTime.Today.Day.ToString("00") + "," } });
+            new AdjustDetailDao().BatchUpdate(new[] { 71, 72 }.Select(id => new AdjustDetailInfo { adjustid = id, adjustno = "PM" + id, gid = 3, goodsno = "01020001", startdate = from, enddate = to, buyqty = 2, discontent = "[{\"gid\":3,\"qty\":1}]" }).ToList());
+            var list = (JArray)Api("basicdata/of_down_specitem_branchcode", new { branchcode = "01" });
+            Assert.DoesNotContain(list, i => i.Type == JTokenType.Null);
+            Assert.Single(list, i => (string)i["giftitemcode"] == "01020001/");
+        }
+
         // The store's POS registrations at HQ, under the branch the POS asks for.
         [Fact]
         public void PosInfoListsTheStoresRegistrations()
