@@ -110,9 +110,9 @@ namespace FenveRex.Entities
                                         foreach (string numname in numnames)
                                         {
                                             if (n > 0)
-                                                numwhere = numwhere + " or " + numname + " " + numops[n] + " " + numvalues[n] + " ";
+                                                numwhere = numwhere + " or " + numname + " " + numops[n] + " " + CheckNum(numvalues[n], numops[n]) + " ";
                                             else
-                                                numwhere = numwhere + numname + " " + numops[n] + " " + numvalues[n] + " ";
+                                                numwhere = numwhere + numname + " " + numops[n] + " " + CheckNum(numvalues[n], numops[n]) + " ";
                                             n++;
                                         }
 
@@ -260,9 +260,9 @@ namespace FenveRex.Entities
                                         foreach (string numname in numnames)
                                         {
                                             if (n > 0)
-                                                numwhere = numwhere + " or " + numname + " " + numops[n] + " " + numvalues[n] + " ";
+                                                numwhere = numwhere + " or " + numname + " " + numops[n] + " " + CheckNum(numvalues[n], numops[n]) + " ";
                                             else
-                                                numwhere = numwhere + numname + " " + numops[n] + " " + numvalues[n] + " ";
+                                                numwhere = numwhere + numname + " " + numops[n] + " " + CheckNum(numvalues[n], numops[n]) + " ";
                                             n++;
                                         }
 
